@@ -52,7 +52,7 @@ namespace AutoCAD
             set;
         }
         /// <summary>Specifies the Block origin.</summary>
-        object Origin
+        dynamic Origin
         {
             [DispId(0x602)]
             [return: MarshalAs(UnmanagedType.Struct)]

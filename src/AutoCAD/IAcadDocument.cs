@@ -112,7 +112,7 @@ namespace AutoCAD
         /// </summary>
         [DispId(0x33)]
         [return: MarshalAs(UnmanagedType.Struct)]
-        object GetVariable([In] [MarshalAs(UnmanagedType.BStr)] string Name);
+        dynamic GetVariable([In] [MarshalAs(UnmanagedType.BStr)] string Name);
         /// <summary>
         /// AcRegenType is passed as an integer, so its member order decides which viewports
         /// regenerate.

@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.Geometry;
 using Microsoft.Win32;
-using AutoCAD = Autodesk.AutoCAD.Interop;
 
 using MelteVia.Properties;
 
@@ -179,6 +178,23 @@ namespace MelteVia
                 FillLayersCombobox();
                 log_BE();
                 user_input();
+            }
+        }
+
+        /// <summary>
+        /// Shows the main form modeless and returns, so that the host's message loop, or the one
+        /// Program.Main runs, carries it.
+        /// </summary>
+        private static void user_input()
+        {
+            if (form_values.show_dialog_modal)
+            {
+                // Owned by the AutoCAD main window, so it stays in front of it.
+                MainForm.Show(BE_Utility.AcadMainForm);
+            }
+            else
+            {
+                MainForm.Show();
             }
         }
 
@@ -422,7 +438,10 @@ namespace MelteVia
         {
             MainForm.Top = form_values.top;
             MainForm.Left = form_values.left;
-            MainForm.Height = form_values.height;
+            // Windows holds the form to its MinimumSize, and its split container still keeps the
+            // upper panel there; Mono does neither and collapses that panel below the designed
+            // height, so the height is held to the form's own here.
+            MainForm.Height = Math.Max(form_values.height, MainForm.Height);
             MainForm.trvBlocksTree.Font = new Font(form_values.Tree_Font, (float)Convert.ToDouble(form_values.Tree_FontSize));
             MainForm.lvwSelection.Font = new Font(form_values.Tree2_Font, (float)Convert.ToDouble(form_values.Tree2_FontSize));
             MainForm.ctlZoomScrollbar.Visible = form_values.zoom2bloc;

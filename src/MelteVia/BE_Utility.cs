@@ -25,9 +25,9 @@ namespace MelteVia
                 {
                     if (_thisApplication == null)
                     {
-                        // Binds only to a running instance registered under this exact ProgID; if
-                        // none is running, GetActiveObject throws and the catch below handles it.
-                        _thisApplication = (AutoCAD.AcadApplication)System.Runtime.InteropServices.Marshal.GetActiveObject("AutoCAD.Application.22");
+                        // Binds in process to the AutoCAD application that loaded the add-in; if
+                        // there is none, the cast or the lookup throws and the catch below handles it.
+                        _thisApplication = (AutoCAD.AcadApplication)Autodesk.AutoCAD.ApplicationServices.Application.AcadApplication;
                     }
                 }
                 catch (System.Exception ex)

@@ -8,12 +8,13 @@ namespace MelteVia
     class clsSysRegistry
     {
         /// <summary>
-        /// Reads hive\subKey; a missing value yields "" and any type mismatch yields default(T), so
-        /// a DWORD read as string returns null.
+        /// Reads hive\subKey; a missing key or value and any type mismatch yield default(T), so a
+        /// DWORD read as string returns null. (Mono hands back the default value for a missing key
+        /// too, where Windows gives null, so the default value asked for is null.)
         /// </summary>
         public static T GetRegValue<T>(string subKey, string strValue, string hive = "HKEY_CURRENT_USER")
         {
-            object val = Registry.GetValue(hive + @"\" + subKey, strValue, "");
+            object val = Registry.GetValue(hive + @"\" + subKey, strValue, null);
             if (!(val is T)) return default(T);
             return (T)val;
         }

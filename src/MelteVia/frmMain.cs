@@ -5,6 +5,12 @@ namespace MelteVia
 {
     public partial class frmMain
     {
+        public frmMain()
+        {
+            InitializeComponent();
+            BE_Utility.FixCompatibleTextRendering(this);
+            MouseWheel += MouseWheelHandler;
+        }
 
         /// <summary>
         /// Purges unused definitions and audits the drawing, then shows the new block count. The
@@ -28,6 +34,308 @@ namespace MelteVia
                 BEMain.CurrentTreeNode = null;
                 BEMain.search_blocks();
             }
+        }
+
+        private void cmdExport_ButtonClick(object sender, EventArgs e)
+        {
+            // Repeats the last chosen EXPORT function, as init_form maps act_function to the text.
+            switch (BEMain.form_values.act_function)
+            {
+                case 1:
+                    cmdNeuenBlockErstellen_Click(sender, e);
+                    break;
+
+                case 3:
+                    cmdExternenBlockEinfuegen_Click(sender, e);
+                    break;
+
+                case 7:
+                    cmdBereinigenUndPruefen_Click(sender, e);
+                    break;
+
+                default:
+                    cmdBlockStrukturExport_Click(sender, e);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Adds a node tagged "NEW" and puts it into label edit; the typed name ends in
+        /// trvBlocksTree_AfterLabelEdit, which creates the block.
+        /// </summary>
+        private void cmdNeuenBlockErstellen_Click(object sender, EventArgs e)
+        {
+            BEMain.form_values.act_function = 1;
+            cmdExport.Text = cmdNeuenBlockErstellen.Tag.ToString();
+            TreeNode node = trvBlocksTree.Nodes.Add("NEW", "NEW", 21, 21);
+            node.Tag = "NEW";
+            trvBlocksTree.SelectedNode = node;
+            node.BeginEdit();
+        }
+
+        /// <summary>
+        /// Inserts a drawing file as a block at a picked point and shows it in the tree.
+        /// </summary>
+        private void cmdExternenBlockEinfuegen_Click(object sender, EventArgs e)
+        {
+            BEMain.form_values.act_function = 3;
+            cmdExport.Text = cmdExternenBlockEinfuegen.Tag.ToString();
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Zeichnung (*.dwg)|*.dwg";
+                if (dialog.ShowDialog(this) != DialogResult.OK) return;
+                HideForm();
+                try
+                {
+                    double[] point = BEMain.dwg.Utility.GetPoint(Type.Missing, "Einfügepunkt bitte Wählen: ");
+                    BEMain.set_act_block(BEMain.CurrentBlockModesEnum.ToOriState, null);
+                    BEMain.BlockRef = BEMain.insert_block(point, "0", dialog.FileName);
+                    trvBlocksTree.Nodes.Clear();
+                    ClearList();
+                    BEMain.CurrentTreeNode = null;
+                    BEMain.search_blocks_sub(BEMain.BlockRef as AutoCAD.AcadEntity);
+                }
+                catch (Exception)
+                {
+                    BEMain.autocad_prompt("Abbruch oder Fehler - Keine Änderungen", false);
+                }
+                ShowForm(true);
+            }
+        }
+
+        private void cmdBlockStrukturExport_Click(object sender, EventArgs e)
+        {
+            BEMain.form_values.act_function = 5;
+            cmdExport.Text = cmdBlockStrukturExport.Tag.ToString();
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = "Text (*.txt)|*.txt";
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    BEMain.log_txt(dialog.FileName);
+                }
+            }
+        }
+
+        private void cmdWBlock_ButtonClick(object sender, EventArgs e)
+        {
+            // Repeats the last chosen WBLOCK function, as init_form maps act_functionBL to the text.
+            switch (BEMain.form_values.act_functionBL)
+            {
+                case 1:
+                    cmdKopierenEinfuegen_Click(sender, e);
+                    break;
+
+                case 3:
+                    cmdBlockUrsprung_Click(sender, e);
+                    break;
+
+                case 4:
+                    cmdSubUrsprung_Click(sender, e);
+                    break;
+
+                case 6:
+                    cmdBlockLoeschen_Click(sender, e);
+                    break;
+
+                default:
+                    cmdWBlockErstellen_Click(sender, e);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Inserts a copy of the selected block at a picked point, on its layer, with its scales
+        /// and rotation.
+        /// </summary>
+        private void cmdKopierenEinfuegen_Click(object sender, EventArgs e)
+        {
+            BEMain.form_values.act_functionBL = 1;
+            cmdWBlock.Text = cmdKopierenEinfuegen.Tag.ToString();
+            HideForm();
+            try
+            {
+                double[] point = BEMain.dwg.Utility.GetPoint(Type.Missing, "Einfügepunkt der Kopie bitte Wählen: ");
+                BEMain.insert_block(point, BEMain.BlockRef.Layer, BEMain.BlockRef.Name, BEMain.BlockRef.XScaleFactor, BEMain.BlockRef.YScaleFactor, BEMain.BlockRef.ZScaleFactor, BEMain.BlockRef.Rotation);
+            }
+            catch (Exception)
+            {
+                BEMain.autocad_prompt("Abbruch oder Fehler - Keine Änderungen", false);
+            }
+            ReloadBlocks();
+            ShowForm(false);
+        }
+
+        private void cmdBlockUrsprung_Click(object sender, EventArgs e)
+        {
+            BEMain.form_values.act_functionBL = 3;
+            cmdWBlock.Text = cmdBlockUrsprung.Tag.ToString();
+            TreeNode node = BEMain.CurrentTreeNode;
+            BEMain.set_act_block(BEMain.CurrentBlockModesEnum.ToOriState, null);
+            BEMain.GoThroughTheStructure_action(BEMain.RecurseModesEnum.explode_block, node);
+            ReloadBlocks();
+        }
+
+        /// <summary>
+        /// Explodes every nested reference of the selected block; the structure is searched first
+        /// so that the tree holds all of it.
+        /// </summary>
+        private void cmdSubUrsprung_Click(object sender, EventArgs e)
+        {
+            BEMain.form_values.act_functionBL = 4;
+            cmdWBlock.Text = cmdSubUrsprung.Tag.ToString();
+            TreeNode node = BEMain.CurrentTreeNode;
+            BEMain.set_act_block(BEMain.CurrentBlockModesEnum.ToOriState, null);
+            node.Nodes.Clear();
+            BEMain.GoThroughTheStructure(BEMain.RecurseModesEnum.Search, node);
+            BEMain.GoThroughTheStructure(BEMain.RecurseModesEnum.explode_block, node);
+            ReloadBlocks();
+        }
+
+        private void cmdBlockLoeschen_Click(object sender, EventArgs e)
+        {
+            BEMain.form_values.act_functionBL = 6;
+            cmdWBlock.Text = cmdBlockLoeschen.Tag.ToString();
+            BEMain.set_act_block(BEMain.CurrentBlockModesEnum.ToOriState, null);
+            BE_Utility.SuppressEraseRule = true;
+            BEMain.BlockRef.Delete();
+            BE_Utility.SuppressEraseRule = false;
+            ReloadBlocks();
+        }
+
+        /// <summary>
+        /// Writes the selected block to a drawing file chosen in a save dialog.
+        /// </summary>
+        private void cmdWBlockErstellen_Click(object sender, EventArgs e)
+        {
+            BEMain.form_values.act_functionBL = 8;
+            cmdWBlock.Text = cmdWBlockErstellen.Tag.ToString();
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = "Zeichnung (*.dwg)|*.dwg";
+                dialog.FileName = BEMain.BlockRef.Name;
+                if (dialog.ShowDialog(this) != DialogResult.OK) return;
+                BEMain.SelectionSet.Clear();
+                BEMain.SelectionSet.AddItems(new AutoCAD.AcadEntity[] { BEMain.BlockRef });
+                BEMain.dwg.Wblock(dialog.FileName, BEMain.SelectionSet);
+                BEMain.SelectionSet.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Removes the highlight copy and lists the drawing's references again after it changed.
+        /// </summary>
+        private void ReloadBlocks()
+        {
+            BEMain.set_act_block(BEMain.CurrentBlockModesEnum.ToOriState, null);
+            BEMain.search_blocks();
+        }
+
+        private void cmdRename_ButtonClick(object sender, EventArgs e)
+        {
+            if (BEMain.form_values.autoname)
+            {
+                cmdAutomatischUmbenennen_Click(sender, e);
+            }
+            else
+            {
+                cmdManuellUmbenennen_Click(sender, e);
+            }
+        }
+
+        /// <summary>
+        /// Puts the selected node into label edit; the typed name ends in
+        /// trvBlocksTree_AfterLabelEdit.
+        /// </summary>
+        private void cmdManuellUmbenennen_Click(object sender, EventArgs e)
+        {
+            BEMain.form_values.autoname = false;
+            cmdRename.Text = cmdManuellUmbenennen.Tag.ToString();
+            trvBlocksTree.SelectedNode.BeginEdit();
+        }
+
+        private void cmdAutomatischUmbenennen_Click(object sender, EventArgs e)
+        {
+            BEMain.form_values.autoname = true;
+            cmdRename.Text = cmdAutomatischUmbenennen.Tag.ToString();
+            BEMain.GoThroughTheStructure_action(BEMain.RecurseModesEnum.rename_block, BEMain.CurrentTreeNode);
+        }
+
+        /// <summary>
+        /// Gives every nested reference of the selected block a definition of its own.
+        /// </summary>
+        private void cmdAlleSubUmbenennen_Click(object sender, EventArgs e)
+        {
+            BEMain.form_values.rename_sub_struct = true;
+            BEMain.RenameBlocks(BEMain.BlockDefinition.Name);
+            BEMain.form_values.rename_sub_struct = false;
+        }
+
+        /// <summary>
+        /// Renames the selected block and every parent up to the top.
+        /// </summary>
+        private void cmdAlleTopUmbenennen_Click(object sender, EventArgs e)
+        {
+            BEMain.GoThroughTheStructure(BEMain.RecurseModesEnum.bottom_up, BEMain.CurrentTreeNode);
+        }
+
+        private void cmdOpenClose_ButtonClick(object sender, EventArgs e)
+        {
+            if (BEMain.IsOpenMode)
+            {
+                BEMain.close_block();
+            }
+            else
+            {
+                BEMain.open_block();
+            }
+        }
+
+        /// <summary>
+        /// Abandons the edit: the exploded parts are erased, the original reference is shown
+        /// again and the tree is rebuilt.
+        /// </summary>
+        private void cmdResetBe_Click(object sender, EventArgs e)
+        {
+            BE_Utility.SuppressEraseRule = true;
+            BEMain.SelectionSetOpenBlock.Erase();
+            BE_Utility.SuppressEraseRule = false;
+            BEMain.set_act_block(BEMain.CurrentBlockModesEnum.ToOriState, BEMain.BlockRef);
+            BEMain.IsOpenMode = false;
+            BEMain.OpenBlock = null;
+            BEMain.search_blocks();
+        }
+
+        private void cmdSelectSet_Click(object sender, EventArgs e)
+        {
+            BEMain.selection_set(BEMain.SelectsetModesEnum.Ask);
+        }
+
+        private void cmdSelectBlock_ButtonClick(object sender, EventArgs e)
+        {
+            BEMain.form_values.show_intern_blocks = false;
+            ReloadBlocks();
+        }
+
+        private void cmdAlleInternenAnzeigen_Click(object sender, EventArgs e)
+        {
+            BEMain.form_values.show_intern_blocks = true;
+            ReloadBlocks();
+        }
+
+        private void cmdSearch_Click(object sender, EventArgs e)
+        {
+            BEMain.search_in_tree(txtSearch.Text);
+        }
+
+        /// <summary>
+        /// When the splitter moves, the tree takes the height and the properties panel keeps its
+        /// place at the bottom of the upper panel.
+        /// </summary>
+        private void splitContainer1_Panel1_SizeChanged(object sender, EventArgs e)
+        {
+            pnlProperties.Top = splitContainer1.Panel1.Height - pnlProperties.Height - 3;
+            trvBlocksTree.Height = pnlProperties.Top - trvBlocksTree.Top - 6;
         }
 
         private void cmdSetupInfo_Click(object sender, EventArgs e)
