@@ -371,6 +371,13 @@ namespace MelteVia
             form_values.listsort = intValue == 1;
             intValue = clsSysRegistry.GetRegValue<int>(@"Software\NEWBEBYMM\Functions", "SHOWELEMENTS", "HKEY_CURRENT_USER");
             form_values.show_elements = intValue == 1;
+            intValue = clsSysRegistry.GetRegValue<int>(@"Software\NEWBEBYMM\Functions", "SHOWUNNAMEDBLOCS", "HKEY_CURRENT_USER");
+            form_values.show_intern_blocks = intValue == 1;
+            // The last chosen EXPORT and WBLOCK functions; without a stored value 5 and 8 stay.
+            strValue = clsSysRegistry.GetRegValue<string>(@"Software\NEWBEBYMM\Functions", "ACTFUNCTION", "HKEY_CURRENT_USER");
+            if (int.TryParse(strValue, out intValue)) form_values.act_function = intValue;
+            strValue = clsSysRegistry.GetRegValue<string>(@"Software\NEWBEBYMM\Functions", "ACTFUNCTIONBL", "HKEY_CURRENT_USER");
+            if (int.TryParse(strValue, out intValue)) form_values.act_functionBL = intValue;
             intValue = clsSysRegistry.GetRegValue<int>(@"Software\NEWBEBYMM\Functions", "REFRESHBLOCREFS", "HKEY_CURRENT_USER");
             form_values.refresh_blockrefs = intValue == 1;
             intValue = clsSysRegistry.GetRegValue<int>(@"Software\NEWBEBYMM\Functions", "CLOSEAFTERCLOSE", "HKEY_CURRENT_USER");
@@ -412,15 +419,13 @@ namespace MelteVia
             clsSysRegistry.SetRegistryValue(@"Software\NEWBEBYMM\Functions", "ZOOM2BLOC", form_values.zoom2bloc ? 1 : 0, RegistryValueKind.DWord, "HKEY_CURRENT_USER");
             if (form_values.zoom2bloc)
             {
-                // ZOOMFACTOR is written under Functions but read under Window, so a saved value is
-                // not read back by load_settings.
-                clsSysRegistry.SetRegistryValue(@"Software\NEWBEBYMM\Functions", "ZOOMFACTOR", MainForm.ctlZoomScrollbar.Value, RegistryValueKind.String, "HKEY_CURRENT_USER");
+                // ZOOMFACTOR is written under Window, where load_settings reads it.
+                clsSysRegistry.SetRegistryValue(@"Software\NEWBEBYMM\Window", "ZOOMFACTOR", MainForm.ctlZoomScrollbar.Value, RegistryValueKind.String, "HKEY_CURRENT_USER");
             }
             clsSysRegistry.SetRegistryValue(@"Software\NEWBEBYMM\Functions", "CLICKALLSTRUCT", (form_values.all_struct_click ? 1 : 0), RegistryValueKind.DWord, "HKEY_CURRENT_USER");
             clsSysRegistry.SetRegistryValue(@"Software\NEWBEBYMM\Functions", "LISTSORT", (form_values.listsort ? 1 : 0), RegistryValueKind.DWord, "HKEY_CURRENT_USER");
             clsSysRegistry.SetRegistryValue(@"Software\NEWBEBYMM\Functions", "SHOWELEMENTS", (form_values.show_elements ? 1 : 0), RegistryValueKind.DWord, "HKEY_CURRENT_USER");
-            // SHOWUNNAMEDBLOCS is saved here but load_settings never reads it, so
-            // show_intern_blocks does not come back from the registry.
+            // SHOWUNNAMEDBLOCS holds show_intern_blocks, which load_settings reads back.
             clsSysRegistry.SetRegistryValue(@"Software\NEWBEBYMM\Functions", "SHOWUNNAMEDBLOCS", (form_values.show_intern_blocks ? 1 : 0), RegistryValueKind.DWord, "HKEY_CURRENT_USER");
             clsSysRegistry.SetRegistryValue(@"Software\NEWBEBYMM\Functions", "REFRESHBLOCREFS", (form_values.refresh_blockrefs ? 1 : 0), RegistryValueKind.DWord, "HKEY_CURRENT_USER");
 
@@ -1796,9 +1801,8 @@ namespace MelteVia
         public static void GoThroughTheStructure_action(RecurseModesEnum modus, TreeNode Node)
         {
             string newname;
-            // This compares SelectedImageKey to "locked", but nodes are created with image
-            // indexes, not keys, so it may never be true for them.
-            var isLocked = Node.SelectedImageKey == "locked";
+            // Nodes mark a locked reference by image index 2, as set_act_block reads it.
+            var isLocked = Node.SelectedImageIndex == 2;
             if (modus == RecurseModesEnum.write_log)
             {
                 Write2File(Node);

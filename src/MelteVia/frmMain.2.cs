@@ -184,11 +184,14 @@ namespace MelteVia
                                 saved_ent.AddRange(BEMain.BlockDefinition.OfType<AcadEntity>());
                                 AcadBlock cur_block = BEMain.dwg.Blocks.Item(active_label_text);
                                 // Deletes every entity of the target definition so that the copied
-                                // entities replace its contents rather than adding to them.
-                                for (int Counter = 0; Counter < cur_block.Count; Counter++)
+                                // entities replace its contents rather than adding to them. The
+                                // index falls, as the entities behind a deleted one move down.
+                                BE_Utility.SuppressEraseRule = true;
+                                for (int Counter = cur_block.Count - 1; Counter >= 0; Counter--)
                                 {
                                     cur_block.Item(Counter).Delete();
                                 }
+                                BE_Utility.SuppressEraseRule = false;
                                 var overwritten_block = BEMain.dwg.Blocks.Item(active_label_text);
 
                                 BEMain.dwg.CopyObjects(saved_ent.ToArray(), overwritten_block, Type.Missing);

@@ -110,6 +110,7 @@ namespace MelteVia
 
         private void trvBlocksTree_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
+            if (bSelectedNodeRemoved) return;
             NodeSelected(e.Node);
 
         }

@@ -10,6 +10,18 @@ namespace MelteVia
             InitializeComponent();
             BE_Utility.FixCompatibleTextRendering(this);
             MouseWheel += MouseWheelHandler;
+            trvBlocksTree.BeforeSelect += trvBlocksTree_BeforeSelect;
+        }
+
+        /// <summary>
+        /// Set when Mono selects the next node because Nodes.Clear() removed the selected one;
+        /// Windows raises no selection then, so trvBlocksTree_AfterSelect does not hand it on.
+        /// </summary>
+        private bool bSelectedNodeRemoved;
+
+        private void trvBlocksTree_BeforeSelect(object sender, TreeViewCancelEventArgs e)
+        {
+            bSelectedNodeRemoved = trvBlocksTree.SelectedNode != null && trvBlocksTree.SelectedNode.Index < 0;
         }
 
         /// <summary>

@@ -1,0 +1,129 @@
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Xunit;
+
+namespace MelteVia.Tests
+{
+    /// <summary>Opening, closing and resetting a block, and changing its elements (jobs 7 and 8).</summary>
+    public class OpenCloseTests
+    {
+        private static double[] Round(Point3d p) => p.ToArray().Select(v => System.Math.Round(v, 6) + 0.0).ToArray();
+
+        [Fact]
+        public void OPEN_explodes_the_reference_and_CLOSE_writes_a_new_part_into_the_definition() => Editor.Run(() =>
+        {
+            using (var editor = new Editor())
+            {
+                editor.Select("Plate");
+                int before = editor.Database.ModelSpace.Entities.Count(e => e.Layer != "BEtmpLayer");
+                editor.Form.cmdOpenClose.PerformButtonClick();
+                Assert.True(BEMain.IsOpenMode);
+                Assert.Equal("CLOSE", editor.Form.cmdOpenClose.Text);
+                Assert.False(editor.References.Single(r => r.Name == "Plate").Visible);
+                // the four exploded parts: two lines and two bolts
+                Assert.Equal(before + 4, editor.Database.ModelSpace.Entities.Count(e => e.Layer != "BEtmpLayer"));
+
+                // Plate is at 50,0, turned 90° and scaled 2: a world line from 50,0 to 50,10 is 0,0 to 5,0 inside.
+                editor.Database.ModelSpace.Append(new Line { StartPoint = new Point3d(50, 0, 0), EndPoint = new Point3d(50, 10, 0) }, "0");
+                editor.Form.cmdOpenClose.PerformButtonClick();
+
+                Assert.False(BEMain.IsOpenMode);
+                Assert.Equal("OPEN", editor.Form.cmdOpenClose.Text);
+                var plate = editor.Block("Plate");
+                Assert.Equal(5, plate.Count);
+                Assert.Single(plate.Entities.OfType<Line>(), l => Round(l.StartPoint).SequenceEqual(new[] { 0.0, 0, 0 }) && Round(l.EndPoint).SequenceEqual(new[] { 5.0, 0, 0 }));
+                Assert.Single(plate.Entities.OfType<Line>(), l => Round(l.StartPoint).SequenceEqual(new[] { 10.0, 0, 0 }) && Round(l.EndPoint).SequenceEqual(new[] { 10.0, 5, 0 }));
+                Assert.Equal(2, plate.Entities.OfType<BlockReference>().Count(r => r.Name == "Bolt"));
+                Assert.True(editor.References.Single(r => r.Name == "Plate").Visible);
+                Assert.Equal(before, editor.Database.ModelSpace.Entities.Count(e => e.Layer != "BEtmpLayer"));
+            }
+        });
+
+        [Fact]
+        public void OPEN_refuses_a_reference_with_unequal_scales() => Editor.Run(() =>
+        {
+            using (var editor = new Editor())
+            {
+                editor.Select("Tag");
+                editor.Form.cmdOpenClose.PerformButtonClick();
+                Assert.False(BEMain.IsOpenMode);
+                Assert.Contains("Ungleich skalierte Blöcke können nicht editiert werden!", editor.Messages);
+            }
+        });
+
+        [Fact]
+        public void RESET_leaves_the_definition_as_it_was_and_no_exploded_part_behind() => Editor.Run(() =>
+        {
+            using (var editor = new Editor())
+            {
+                editor.Select("Frame");
+                int before = editor.Database.ModelSpace.Entities.Count(e => e.Layer != "BEtmpLayer");
+                editor.Form.cmdOpenClose.PerformButtonClick();
+                Assert.True(editor.Form.cmdResetBe.Enabled);
+                editor.Form.cmdResetBe.PerformClick();
+
+                Assert.False(BEMain.IsOpenMode);
+                Assert.Equal(2, editor.Block("Frame").Count);
+                Assert.Equal(before, editor.Database.ModelSpace.Entities.Count(e => e.Layer != "BEtmpLayer"));
+                Assert.True(editor.References.Single(r => r.Name == "Frame").Visible);
+                Assert.Equal(5, editor.Form.trvBlocksTree.Nodes.Count);
+            }
+        });
+
+        [Fact]
+        public void With_small_after_open_the_small_form_stands_in_and_its_Back_button_brings_the_editor_back() => Editor.Run(() =>
+        {
+            using (var editor = new Editor())
+            {
+                BEMain.form_values.small_after_open = true;
+                editor.Select("Frame");
+                editor.Form.cmdOpenClose.PerformButtonClick();
+                Editor.Pump();
+                Assert.True(BEMain.SmallForm.Visible);
+                Assert.Equal("Frame", BEMain.SmallForm.txtBlockName.Text);
+                Assert.Equal(0, editor.Form.Opacity);
+
+                BEMain.SmallForm.Controls.OfType<Button>().Single().PerformClick();
+                Assert.False(BEMain.SmallForm.Visible);
+                Assert.Equal(1, editor.Form.Opacity);
+                Assert.True(BEMain.IsOpenMode);
+            }
+        });
+
+        [Fact]
+        public void SELECTION_adds_windowed_elements_to_the_definition_and_removes_them_again() => Editor.Run(() =>
+        {
+            using (var editor = new Editor())
+            {
+                editor.Select("Frame");
+                editor.Type("+", "-11,-11 -4,-4");
+                editor.Form.cmdSelectSet.PerformClick();
+                var frame = editor.Block("Frame");
+                Assert.Equal(3, frame.Count);
+                Assert.Single(frame.Entities.OfType<Line>(), l => Round(l.StartPoint).SequenceEqual(new[] { -10.0, -10, 0 }));
+                Assert.DoesNotContain(editor.Database.ModelSpace.Entities, e => e is Line);
+
+                editor.Select("Frame");
+                editor.Type("-", "-12,-12 -4,-4");
+                editor.Form.cmdSelectSet.PerformClick();
+                Assert.Equal(2, frame.Count);
+                Assert.DoesNotContain(frame.Entities, e => e is Line l && l.StartPoint.X < 0);
+                Assert.Equal(1, editor.Form.Opacity);
+            }
+        });
+
+        [Fact]
+        public void Any_other_key_at_the_SELECTION_prompt_leaves_the_definition_alone() => Editor.Run(() =>
+        {
+            using (var editor = new Editor())
+            {
+                editor.Select("Frame");
+                editor.Type("x");
+                editor.Form.cmdSelectSet.PerformClick();
+                Assert.Equal(2, editor.Block("Frame").Count);
+            }
+        });
+    }
+}
