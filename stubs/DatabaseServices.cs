@@ -62,10 +62,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
             Max = new Point3d(Math.Max(Max.X, p.X), Math.Max(Max.Y, p.Y), Math.Max(Max.Z, p.Z));
         }
 
-        internal void Add(Point3d center, double rx, double rz)
+        internal void Add(Point3d center, double rx, double ry, double rz)
         {
-            Add(new Point3d(center.X - rx, center.Y - rx, center.Z - rz));
-            Add(new Point3d(center.X + rx, center.Y + rx, center.Z + rz));
+            Add(new Point3d(center.X - rx, center.Y - ry, center.Z - rz));
+            Add(new Point3d(center.X + rx, center.Y + ry, center.Z + rz));
         }
     }
 
@@ -200,7 +200,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
             Radius *= ScaleOf(m);
         }
 
-        internal override void AddExtents(Matrix3d m, Extents extents) => extents.Add(m.Transform(Center), Radius * ScaleOf(m), 0);
+        /// <summary>The circle's plane is XY: under m it becomes an ellipse with these half-extents.</summary>
+        internal override void AddExtents(Matrix3d m, Extents extents) => extents.Add(m.Transform(Center),
+            Radius * Math.Sqrt(m[0, 0] * m[0, 0] + m[0, 1] * m[0, 1]),
+            Radius * Math.Sqrt(m[1, 0] * m[1, 0] + m[1, 1] * m[1, 1]),
+            Radius * Math.Sqrt(m[2, 0] * m[2, 0] + m[2, 1] * m[2, 1]));
 
         internal override void Write(TextWriter writer) => writer.WriteLine($"CIRCLE {Layer} {Format(Center)} {Format(Radius)}");
     }
@@ -223,7 +227,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         internal override void AddExtents(Matrix3d m, Extents extents) =>
-            extents.Add(m.Transform(Center), (TorusRadius + TubeRadius) * ScaleOf(m), TubeRadius * ScaleOf(m));
+            extents.Add(m.Transform(Center), (TorusRadius + TubeRadius) * ScaleOf(m), (TorusRadius + TubeRadius) * ScaleOf(m), TubeRadius * ScaleOf(m));
 
         /// <summary>The drawing file has no solids: a torus is not written.</summary>
         internal override void Write(TextWriter writer) { }

@@ -910,7 +910,7 @@ namespace MelteVia
             this.MinimumSize = new System.Drawing.Size(440, 480);
             this.Name = "frmMain";
             this.Opacity = 0D;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "SELRADEX Blockeditor";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmMain_FormClosed);
             this.Shown += new System.EventHandler(this.frmMain_Shown);

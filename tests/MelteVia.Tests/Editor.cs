@@ -124,11 +124,14 @@ namespace MelteVia.Tests
             return true;
         });
 
-        /// <summary>The next dialog of type T is handled by the action.</summary>
+        /// <summary>
+        /// The next dialog of type T is handled by the action, which runs after the timer's tick, so
+        /// that it may open further dialogs.
+        /// </summary>
         public void Handle<T>(Action<T> action) where T : Form => answers.Enqueue(f =>
         {
             if (!(f is T form)) return false;
-            action(form);
+            form.BeginInvoke(action, form);
             return true;
         });
 
