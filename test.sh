@@ -1,12 +1,12 @@
 #!/usr/bin/env bash
-# Installs what a new machine lacks (Mono and Xvfb from Debian's packages), builds the program,
+# Installs what a new machine lacks (Mono, Xvfb and xdotool from Debian's packages), builds the program,
 # its tests and the host example, and runs the tests with xunit's net48 runner under Mono and Xvfb.
 set -euo pipefail
 cd "$(dirname "$0")"
-if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xdotool >/dev/null; then
   sudo=$( [ "$(id -u)" = 0 ] || echo sudo )
   $sudo apt-get update -qq
-  DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -qq mono-devel xvfb
+  DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -qq mono-devel xvfb xdotool
 fi
 dotnet build tests/MelteVia.Tests/MelteVia.Tests.csproj -v q -nologo
 dotnet build stubs/Host/Host.csproj -v q -nologo

@@ -21,16 +21,8 @@ namespace Autodesk.AutoCAD.ApplicationServices
         private static ComApplication application;
         private static Form mainWindow;
 
-        /// <summary>The in-process COM application; the first call opens ACAD_DRAWING, or an empty drawing.</summary>
-        public static object AcadApplication
-        {
-            get
-            {
-                if (Core.Application.DocumentManager.MdiActiveDocument == null)
-                    Core.Application.DocumentManager.Open(Environment.GetEnvironmentVariable("ACAD_DRAWING"));
-                return application ?? (application = new ComApplication());
-            }
-        }
+        /// <summary>The in-process COM application.</summary>
+        public static object AcadApplication => application ?? (application = new ComApplication());
 
         /// <summary>AutoCAD's main window: a real window, shown by the host example, hidden otherwise.</summary>
         public static Form MainWindow
@@ -71,7 +63,9 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
     public class ComApplication : AcadApplication
     {
-        public AcadDocument ActiveDocument => Core.Application.DocumentManager.MdiActiveDocument;
+        /// <summary>Without an open drawing, the one that ACAD_DRAWING names is opened, or an empty one.</summary>
+        public AcadDocument ActiveDocument =>
+            Core.Application.DocumentManager.MdiActiveDocument ?? Core.Application.DocumentManager.Open(Environment.GetEnvironmentVariable("ACAD_DRAWING"));
         public long HWND => Application.MainWindow.Handle.ToInt64();
         public string Version => "22.0";
 
@@ -310,10 +304,10 @@ namespace Autodesk.AutoCAD.ApplicationServices
             }
         }
 
-        /// <summary>Deletes every item, then empties the set.</summary>
+        /// <summary>Deletes every item not erased yet, then empties the set.</summary>
         public void Erase()
         {
-            foreach (var entity in items.ToList()) entity.Delete();
+            foreach (var entity in items.Where(e => !e.IsErased).ToList()) entity.Delete();
             items.Clear();
         }
 
