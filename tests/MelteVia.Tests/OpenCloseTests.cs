@@ -42,6 +42,28 @@ namespace MelteVia.Tests
         });
 
         [Fact]
+        public void CLOSE_of_a_nested_block_rebuilds_the_tree_from_its_top_level_reference_or_closes_the_editor() => Editor.Run(() =>
+        {
+            using (var editor = new Editor())
+            {
+                editor.Select("Frame", "Plate");
+                editor.Form.cmdOpenClose.PerformButtonClick();
+                editor.Form.cmdOpenClose.PerformButtonClick();
+                Assert.Equal(new[] { "Frame" }, editor.Form.trvBlocksTree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "Plate" }, editor.Form.trvBlocksTree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(4, editor.Block("Plate").Count);
+
+                var form = editor.Form;
+                BEMain.form_values.close_after_close = true;
+                editor.Select("Frame", "Plate");
+                form.cmdOpenClose.PerformButtonClick();
+                form.cmdOpenClose.PerformButtonClick();
+                Editor.Pump();
+                Assert.True(form.IsDisposed);
+            }
+        });
+
+        [Fact]
         public void OPEN_refuses_a_reference_with_unequal_scales() => Editor.Run(() =>
         {
             using (var editor = new Editor())
@@ -115,7 +137,7 @@ namespace MelteVia.Tests
         });
 
         [Fact]
-        public void Any_other_key_at_the_SELECTION_prompt_leaves_the_definition_alone() => Editor.Run(() =>
+        public void Any_other_key_or_an_empty_window_at_the_SELECTION_prompt_leaves_the_definition_alone() => Editor.Run(() =>
         {
             using (var editor = new Editor())
             {
@@ -123,6 +145,13 @@ namespace MelteVia.Tests
                 editor.Type("x");
                 editor.Form.cmdSelectSet.PerformClick();
                 Assert.Equal(2, editor.Block("Frame").Count);
+
+                // an empty window picks nothing and changes nothing either
+                editor.Select("Frame");
+                editor.Type("+", "");
+                editor.Form.cmdSelectSet.PerformClick();
+                Assert.Equal(2, editor.Block("Frame").Count);
+                Assert.Equal(1, editor.Form.Opacity);
             }
         });
     }

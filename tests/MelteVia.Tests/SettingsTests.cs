@@ -132,6 +132,24 @@ namespace MelteVia.Tests
         });
 
         [Fact]
+        public void Stored_places_outside_the_drawing_window_and_a_missing_zoom_factor_fall_back() => Editor.Run(() =>
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\NEWBEBYMM", false);
+            Registry.SetValue(@"HKEY_CURRENT_USER\Software\NEWBEBYMM\Window", "TOP", "5000");
+            Registry.SetValue(@"HKEY_CURRENT_USER\Software\NEWBEBYMM\Window", "LEFT", "-20");
+            Registry.SetValue(@"HKEY_CURRENT_USER\Software\NEWBEBYMM\Window", "HEIGHT", "200");
+            using (var editor = new Editor(keepSettings: true))
+            {
+                Assert.Equal(new[] { 0, 0, 310 }, new[] { BEMain.form_values.top, BEMain.form_values.left, BEMain.form_values.height });
+                Assert.Equal(new[] { 0, 0 }, new[] { editor.Form.Top, editor.Form.Left });
+                Assert.True(editor.Form.Height >= editor.Form.MinimumSize.Height);
+                Assert.Equal("4", BEMain.form_values.zoomfactor);
+                Assert.Equal("EXPORT", editor.Form.cmdExport.Text);
+                Assert.Equal("WBLOCK", editor.Form.cmdWBlock.Text);
+            }
+        });
+
+        [Fact]
         public void The_start_writes_its_line_when_the_ini_that_it_names_enables_logging() => Editor.Run(() =>
         {
             // log_BE names u:\sys\dbase\sys.ini; here a path with backslashes is a file of that name.

@@ -21,6 +21,11 @@ namespace MelteVia.Tests
                 Assert.False(circle.IsErased);
                 Assert.Contains("Bitte keine Elemente der Zeichnung löschen während der Blockeditor offen ist! Löschen wurde unterdrückt.", editor.Messages);
 
+                // Within 30 seconds a second erase is refused without a second message.
+                Assert.Throws<Autodesk.AutoCAD.Runtime.Exception>(() => circle.Delete());
+                Editor.Pump();
+                Assert.Single(editor.Messages);
+
                 editor.Form.HideForm();
                 circle.Delete();
                 Assert.True(circle.IsErased);
