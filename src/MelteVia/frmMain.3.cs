@@ -225,7 +225,9 @@ namespace MelteVia
         private void trvBlocksTree_KeyUp(object sender, KeyEventArgs e)
         {
             if (trvBlocksTree.Nodes.Count > 0 && trvBlocksTree.SelectedNode != null) {
-                if (e.KeyCode == Keys.Return)
+                // Mono hands the tree the Return that ends a label edit before the edit is done;
+                // Windows after it, when AfterLabelEdit has already taken the typed name.
+                if (e.KeyCode == Keys.Return && !trvBlocksTree.SelectedNode.IsEditing)
                     if (trvBlocksTree.SelectedNode.Tag.ToString() == "NEW")
                         trvBlocksTree_AfterLabelEdit(null, new NodeLabelEditEventArgs(trvBlocksTree.SelectedNode, trvBlocksTree.SelectedNode.Text));
             }

@@ -117,7 +117,11 @@ namespace MelteVia.Tests
                 Assert.True(node.IsEditing);
                 Assert.Equal("NEW", editor.Form.cmdExport.Text);
 
+                // Return while the name is typed waits for the edit to end.
                 editor.Type("-10,-10", "-24,-24 -4,-4");
+                editor.Raise("trvBlocksTree_KeyUp", editor.Form.trvBlocksTree, new KeyEventArgs(Keys.Return));
+                Assert.Null(editor.Database.FindBlock("NEW"));
+
                 editor.Form.trvBlocksTree_AfterLabelEdit(editor.Form.trvBlocksTree, new NodeLabelEditEventArgs(node, "Mark"));
 
                 var mark = editor.Block("Mark");
