@@ -86,7 +86,7 @@ namespace AutoCAD
     public interface AcadLayer
     {
         string Name { get; }
-        bool Lock { get; set; }
+        bool Lock { get; }
         bool Used { get; }
         void Delete();
     }
@@ -100,7 +100,6 @@ namespace AutoCAD
     [ComImport, Guid("9A1F2A90-6C1E-4A52-8E6B-2A7C3D1B000F")]
     public interface AcadUCS
     {
-        string Name { get; }
         void Delete();
     }
 

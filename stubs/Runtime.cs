@@ -14,16 +14,13 @@ namespace Autodesk.AutoCAD.Runtime
 
     public enum ErrorStatus
     {
-        OK = 0,
         NotApplicable = 3,
         InvalidInput = 5,
         OnLockedLayer = 6,
         WasErased = 7,
         DuplicateRecordName = 8,
         KeyNotFound = 9,
-        ObjectToBeDeleted = 10,
         CannotBeErasedByCaller = 11,
-        FileAccessErr = 12,
         UserBreak = 13,
     }
 

@@ -182,9 +182,7 @@ namespace MelteVia
         {
             BEMain.form_values.act_functionBL = 3;
             cmdWBlock.Text = cmdBlockUrsprung.Tag.ToString();
-            TreeNode node = BEMain.CurrentTreeNode;
-            BEMain.set_act_block(BEMain.CurrentBlockModesEnum.ToOriState, null);
-            BEMain.GoThroughTheStructure_action(BEMain.RecurseModesEnum.explode_block, node);
+            BEMain.GoThroughTheStructure_action(BEMain.RecurseModesEnum.explode_block, BEMain.CurrentTreeNode);
             ReloadBlocks();
         }
 
@@ -197,7 +195,6 @@ namespace MelteVia
             BEMain.form_values.act_functionBL = 4;
             cmdWBlock.Text = cmdSubUrsprung.Tag.ToString();
             TreeNode node = BEMain.CurrentTreeNode;
-            BEMain.set_act_block(BEMain.CurrentBlockModesEnum.ToOriState, null);
             node.Nodes.Clear();
             BEMain.GoThroughTheStructure(BEMain.RecurseModesEnum.Search, node);
             BEMain.GoThroughTheStructure(BEMain.RecurseModesEnum.explode_block, node);
@@ -208,7 +205,6 @@ namespace MelteVia
         {
             BEMain.form_values.act_functionBL = 6;
             cmdWBlock.Text = cmdBlockLoeschen.Tag.ToString();
-            BEMain.set_act_block(BEMain.CurrentBlockModesEnum.ToOriState, null);
             BE_Utility.SuppressEraseRule = true;
             BEMain.BlockRef.Delete();
             BE_Utility.SuppressEraseRule = false;
