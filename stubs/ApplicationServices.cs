@@ -194,10 +194,12 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public int Count => database.Blocks.Count;
         public AcadBlock Item(object Index) => Index is string name ? database.GetBlock(name) : database.Blocks[Convert.ToInt32(Index)];
 
-        /// <summary>Returns the existing definition when the name is taken.</summary>
+        /// <summary>Returns the existing definition, as it is, when the name is taken.</summary>
         public AcadBlock Add(object InsertionPoint, string Name)
         {
-            var block = database.AddBlock(Name);
+            var block = database.FindBlock(Name);
+            if (block != null) return block;
+            block = database.AddBlock(Name);
             block.Origin = InsertionPoint;
             return block;
         }

@@ -78,18 +78,15 @@ namespace MelteVia.Tests
         {
             var root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(StartTests).Assembly.Location), "../../../../.."));
             var host = Path.Combine(root, "stubs/Host/bin/Debug/net48/AcadHost.exe");
-            using (var process = Process.Start(new ProcessStartInfo("mono", $"\"{host}\" \"{Editor.SampleDrawing}\" BE_GO") { UseShellExecute = false }))
+            using (var process = Process.Start(new ProcessStartInfo("mono", $"\"{host}\" \"{Editor.SampleDrawing}\"") { UseShellExecute = false }))
             {
                 try
                 {
-                    string window = "";
-                    for (int i = 0; i < 100 && window == ""; i++)
-                    {
-                        System.Threading.Thread.Sleep(100);
-                        // form_capture, with its non-ASCII sign left to the pattern
-                        window = Run("xdotool", "search --name \"^BE .+ " + typeof(BEMain).Assembly.GetName().Version.ToString().Replace(".", "\\.") + "$\"");
-                    }
-                    Assert.NotEqual("", window);
+                    var acad = WaitForWindow(process, "^AutoCAD stand-in$");
+                    Run("xdotool", $"windowfocus --sync {acad} type --window {acad} BE_GO");
+                    Run("xdotool", $"key --window {acad} Return");
+                    // form_capture, with its non-ASCII sign left to the pattern
+                    Assert.NotEqual("", WaitForWindow(process, "^BE .+ " + typeof(BEMain).Assembly.GetName().Version.ToString().Replace(".", "\\.") + "$"));
                 }
                 finally
                 {
@@ -97,6 +94,17 @@ namespace MelteVia.Tests
                 }
             }
         });
+
+        private static string WaitForWindow(Process process, string pattern)
+        {
+            string window = "";
+            for (int i = 0; i < 100 && window == ""; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                window = Run("xdotool", $"search --pid {process.Id} --name \"{pattern}\"").Split('\n')[0];
+            }
+            return window;
+        }
 
         private static string Run(string program, string arguments)
         {
