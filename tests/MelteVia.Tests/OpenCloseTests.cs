@@ -115,7 +115,7 @@ namespace MelteVia.Tests
         });
 
         [Fact]
-        public void SELECTION_adds_windowed_elements_to_the_definition_and_removes_them_again() => Editor.Run(() =>
+        public void SELECTION_and_the_minus_button_add_windowed_elements_to_the_definition_and_remove_them_again() => Editor.Run(() =>
         {
             using (var editor = new Editor())
             {
@@ -128,8 +128,8 @@ namespace MelteVia.Tests
                 Assert.DoesNotContain(editor.Database.ModelSpace.Entities, e => e is Line);
 
                 editor.Select("Frame");
-                editor.Type("-", "-12,-12 -4,-4");
-                editor.Form.cmdSelectSet.PerformClick();
+                editor.Type("-12,-12 -4,-4");
+                editor.Form.cmdSelectMinus.PerformClick();
                 Assert.Equal(2, frame.Count);
                 Assert.DoesNotContain(frame.Entities, e => e is Line l && l.StartPoint.X < 0);
                 Assert.Equal(1, editor.Form.Opacity);
