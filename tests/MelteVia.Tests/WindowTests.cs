@@ -100,6 +100,21 @@ namespace MelteVia.Tests
             }
         });
 
+        [Fact]
+        public void Moving_the_splitter_gives_the_tree_the_height_and_keeps_the_properties_at_the_bottom() => Editor.Run(() =>
+        {
+            using (var editor = new Editor())
+            {
+                var form = editor.Form;
+                form.Height = 700;
+                form.splitContainer1.SplitterDistance = 400;
+                Editor.Pump();
+                Assert.Equal(400 - 3, form.pnlProperties.Bottom);
+                Assert.Equal(form.pnlProperties.Top - 6, form.trvBlocksTree.Bottom);
+                Assert.Equal(30, form.trvBlocksTree.Top);
+            }
+        });
+
         private static void Xdotool(string arguments)
         {
             using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }))
