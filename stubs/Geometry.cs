@@ -6,9 +6,8 @@ namespace Autodesk.AutoCAD.Geometry
 {
     public struct Tolerance
     {
-        public Tolerance(double equalVector, double equalPoint) { EqualVector = equalVector; EqualPoint = equalPoint; }
+        public Tolerance(double equalVector, double equalPoint) { EqualVector = equalVector; }
         public double EqualVector { get; }
-        public double EqualPoint { get; }
     }
 
     public struct Point3d
@@ -18,7 +17,7 @@ namespace Autodesk.AutoCAD.Geometry
         public double Y { get; }
         public double Z { get; }
         public double[] ToArray() => new[] { X, Y, Z };
-        public static Point3d FromArray(object array)
+        internal static Point3d FromArray(object array)
         {
             var a = (double[])array;
             return new Point3d(a[0], a[1], a.Length > 2 ? a[2] : 0);
@@ -33,9 +32,9 @@ namespace Autodesk.AutoCAD.Geometry
         public double Z { get; }
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
         public double[] ToArray() => new[] { X, Y, Z };
-        public double DotProduct(Vector3d v) => X * v.X + Y * v.Y + Z * v.Z;
-        public Vector3d CrossProduct(Vector3d v) => new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
-        public Vector3d GetNormal() { double l = Length; return new Vector3d(X / l, Y / l, Z / l); }
+        internal double DotProduct(Vector3d v) => X * v.X + Y * v.Y + Z * v.Z;
+        internal Vector3d CrossProduct(Vector3d v) => new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
+        internal Vector3d GetNormal() { double l = Length; return new Vector3d(X / l, Y / l, Z / l); }
     }
 
     public struct CoordinateSystem3d
@@ -55,24 +54,24 @@ namespace Autodesk.AutoCAD.Geometry
     {
         private double[] cells;
 
-        public Matrix3d(double[] values) { cells = (double[])values.Clone(); }
+        internal Matrix3d(double[] values) { cells = (double[])values.Clone(); }
 
-        public double this[int row, int column] => cells == null ? 0 : cells[row * 4 + column];
+        internal double this[int row, int column] => cells == null ? 0 : cells[row * 4 + column];
 
-        public static Matrix3d Identity => new Matrix3d(new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 });
+        internal static Matrix3d Identity => new Matrix3d(new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 });
 
-        public static Matrix3d Displacement(Vector3d v) =>
+        internal static Matrix3d Displacement(Vector3d v) =>
             new Matrix3d(new double[] { 1, 0, 0, v.X, 0, 1, 0, v.Y, 0, 0, 1, v.Z, 0, 0, 0, 1 });
 
         /// <summary>Rotation about the Z axis through a point.</summary>
-        public static Matrix3d RotationZ(double angle, Point3d center)
+        internal static Matrix3d RotationZ(double angle, Point3d center)
         {
             double c = Math.Cos(angle), s = Math.Sin(angle);
             var r = new Matrix3d(new double[] { c, -s, 0, 0, s, c, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 });
             return Displacement(new Vector3d(center.X, center.Y, center.Z)) * r * Displacement(new Vector3d(-center.X, -center.Y, -center.Z));
         }
 
-        public static Matrix3d Scaling(double x, double y, double z, Point3d center) =>
+        internal static Matrix3d Scaling(double x, double y, double z, Point3d center) =>
             Displacement(new Vector3d(center.X, center.Y, center.Z))
             * new Matrix3d(new double[] { x, 0, 0, 0, 0, y, 0, 0, 0, 0, z, 0, 0, 0, 0, 1 })
             * Displacement(new Vector3d(-center.X, -center.Y, -center.Z));
@@ -140,7 +139,7 @@ namespace Autodesk.AutoCAD.Geometry
                 && Math.Abs(x.DotProduct(z)) <= tolerance.EqualVector * square;
         }
 
-        public Point3d Transform(Point3d p) => new Point3d(
+        internal Point3d Transform(Point3d p) => new Point3d(
             this[0, 0] * p.X + this[0, 1] * p.Y + this[0, 2] * p.Z + this[0, 3],
             this[1, 0] * p.X + this[1, 1] * p.Y + this[1, 2] * p.Z + this[1, 3],
             this[2, 0] * p.X + this[2, 1] * p.Y + this[2, 2] * p.Z + this[2, 3]);
