@@ -30,10 +30,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
             get
             {
                 if (mainWindow == null || mainWindow.IsDisposed)
-                {
                     mainWindow = new Form { Text = "AutoCAD stand-in", Width = 1024, Height = 768 };
-                    mainWindow.CreateControl();
-                }
                 return mainWindow;
             }
         }

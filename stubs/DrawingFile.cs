@@ -74,7 +74,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                             throw new FormatException("unknown record " + f[0]);
                     }
                 }
-                catch (System.Exception e) when (!(e is IOException))
+                catch (System.Exception e)
                 {
                     throw new FormatException($"{path}({number}): {e.Message}", e);
                 }
