@@ -191,9 +191,10 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public int Count => database.Blocks.Count;
         public AcadBlock Item(object Index) => Index is string name ? database.GetBlock(name) : database.Blocks[Convert.ToInt32(Index)];
 
-        /// <summary>Returns the existing definition, as it is, when the name is taken.</summary>
+        /// <summary>Returns the existing definition, as it is, when the name is taken; an empty name throws.</summary>
         public AcadBlock Add(object InsertionPoint, string Name)
         {
+            if (string.IsNullOrEmpty(Name)) throw new Exception(ErrorStatus.InvalidInput);
             var block = database.FindBlock(Name);
             if (block != null) return block;
             block = database.AddBlock(Name);

@@ -363,12 +363,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         internal bool IsLayout => name.StartsWith("*Model_Space") || name.StartsWith("*Paper_Space");
 
-        /// <summary>Renaming a definition renames its references, which point at it.</summary>
+        /// <summary>Renaming a definition renames its references, which point at it; an empty name throws.</summary>
         public string Name
         {
             get => name;
             set
             {
+                if (string.IsNullOrEmpty(value)) throw new Exception(ErrorStatus.InvalidInput);
                 var other = Database?.FindBlock(value);
                 if (other != null && other != this) throw new Exception(ErrorStatus.DuplicateRecordName);
                 name = value;

@@ -451,6 +451,7 @@ namespace MelteVia
             MainForm.lvwSelection.Font = new Font(form_values.Tree2_Font, (float)Convert.ToDouble(form_values.Tree2_FontSize));
             MainForm.ctlZoomScrollbar.Visible = form_values.zoom2bloc;
             MainForm.ctlZoomScrollbar.Value = Convert.ToInt32(form_values.zoomfactor);
+            MainForm.trvBlocksTree.Sorted = form_values.listsort;
             MainForm.cmdRename.Text = form_values.autoname ? MainForm.cmdAutomatischUmbenennen.Tag.ToString() : MainForm.cmdManuellUmbenennen.Tag.ToString();
             switch (form_values.act_function)
             {
@@ -646,6 +647,8 @@ namespace MelteVia
                     MainForm.cmdSelectBlock.Enabled = true;
                     MainForm.cmdExport.Enabled = true;
                     MainForm.cmdSelectSet.Enabled = true;
+                    MainForm.cmdSelectPlus.Enabled = true;
+                    MainForm.cmdSelectMinus.Enabled = true;
                     break;
 
                 case ApplicationInitModesEnum.selected_internblock:
@@ -698,6 +701,8 @@ namespace MelteVia
                     MainForm.pnlProperties.Enabled = true;
                     MainForm.cmdSelectBlock.Enabled = false;
                     MainForm.cmdSelectSet.Enabled = false;
+                    MainForm.cmdSelectPlus.Enabled = false;
+                    MainForm.cmdSelectMinus.Enabled = false;
                     break;
 
                 case ApplicationInitModesEnum.selected_locked:
@@ -1137,9 +1142,9 @@ namespace MelteVia
 
             if (SelectionSetOpenBlock != null)
                 SelectionSetOpenBlock.Clear();
+            var _list = new List<AutoCAD.AcadEntity>();
             if (HighlightBlockref != null)
             {
-                var _list = new List<AutoCAD.AcadEntity>();
                 foreach (var item_1 in HighlightBlockref.Explode())
                 {
                     var nestedItem = item_1;
@@ -1175,7 +1180,6 @@ namespace MelteVia
                     catch
                     {
                         autocad_prompt("EXIT...", false);
-                        return;
                     }
                     break;
             }
@@ -1198,8 +1202,7 @@ namespace MelteVia
                 // as it is.
                 if (SelectionSetOpenBlock == null || SelectionSetOpenBlock.Count == 0) // Falls selection-Set leer ist, dann gleich ohne Abfrage raus
                 {
-                    MainForm.ShowForm(true);
-                    dwg.Application.Update();
+                    leave_selection_set(_list);
                     return;
                 }
 
@@ -1231,15 +1234,12 @@ namespace MelteVia
                 dwg.Application.Update();
                 if (SelectionSet == null || SelectionSet.Count == 0)
                 {
-                    // Answering No stops before the definition is touched. Answering Yes falls
-                    // through to the end without changing the definition, because the rebuild
-                    // below only runs in the non-empty branch.
-                    if (MessageBox.Show("Sie haben keine Elemente in der Blockauswahl !" + Environment.NewLine + "Sind Sie sicher ?", "FRAGE", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                    {
-                        // Order Selection again
-                        MainForm.ShowForm(true);
-                        return;
-                    }
+                    // Either answer leaves before the definition is touched, because the rebuild
+                    // below only runs in the non-empty branch; after No the selection is ordered
+                    // again.
+                    MessageBox.Show("Sie haben keine Elemente in der Blockauswahl !" + Environment.NewLine + "Sind Sie sicher ?", "FRAGE", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                    leave_selection_set(_list);
+                    return;
                 }
                 else
                 {
@@ -1297,6 +1297,25 @@ namespace MelteVia
                     }
                 }
             }
+            else
+            {
+                // An empty answer, or one that is neither + nor -, leaves without changes.
+                leave_selection_set(_list);
+                return;
+            }
+            dwg.Application.Update();
+            MainForm.ShowForm(true);
+        }
+
+        /// <summary>
+        /// Leaves selection_set without rebuilding the definition: the exploded parts of the
+        /// highlight copy are erased, so the drawing is as it was, and the form is shown again.
+        /// </summary>
+        private static void leave_selection_set(List<AutoCAD.AcadEntity> parts)
+        {
+            SelectionSet.Clear();
+            SelectionSet.AddItems(parts.ToArray());
+            SelectionSet.Erase();
             dwg.Application.Update();
             MainForm.ShowForm(true);
         }
@@ -1829,8 +1848,10 @@ namespace MelteVia
             {
                 BlockRef = dwg.ObjectIdToObject((long)Node.Tag) as AutoCAD.AcadBlockReference;
                 BlockDefinition = dwg.Blocks.Item(Node.Name);
-                CurrentTreeNode = Node;
+                // Selecting the node first lets node_selected remove the previous step's
+                // highlight copy while CurrentTreeNode still points at that step.
                 MainForm.trvBlocksTree.SelectedNode = Node;
+                CurrentTreeNode = Node;
                 // The new name is a timestamp to 1/10000 s plus the node index. Siblings renamed
                 // within the same tick then still get different names.
                 newname = DateTime.Now.ToString("yyyyMMddHHmmssffff") + Node.Index;
@@ -2431,7 +2452,8 @@ namespace MelteVia
                     // The UCS name is fixed and Add can fail on repeat calls, so any failure is
                     // swallowed and the previous UCS stays active. The matrix is returned either
                     // way.
-                    dwg.ActiveUCS = dwg.UserCoordinateSystems.Add(origin, xAxisPnt, yAxisPnt, "BEtmpUCS");
+                    // tempUCS is the one that the close cleanup deletes.
+                    dwg.ActiveUCS = tempUCS = dwg.UserCoordinateSystems.Add(origin, xAxisPnt, yAxisPnt, "BEtmpUCS");
                 }
                 catch
                 {

@@ -54,13 +54,24 @@ namespace MelteVia
                 }
 
                 // Nodes tagged "NEW" create a block instead of renaming one. The form is hidden
-                // during creation and shown again afterwards.
+                // during creation and shown again afterwards; a cancelled prompt makes no block,
+                // and the tree lists the drawing again without the NEW node.
                 if (trvBlocksTree.SelectedNode.Tag.ToString() == "NEW")
                 {
 
                     HideForm();
 
-                    BEMain.CREATE_NEW(block_exist, active_label_text);
+                    try
+                    {
+                        BEMain.CREATE_NEW(block_exist, active_label_text);
+                    }
+                    catch (Exception)
+                    {
+                        BEMain.autocad_prompt("Abbruch oder Fehler - Keine Änderungen", false);
+                        BEMain.search_blocks();
+                        ShowForm(false);
+                        return;
+                    }
 
                     ShowForm(true);
 
@@ -123,11 +134,10 @@ namespace MelteVia
                             {
                                 if (BEMain.CurrentTreeNode.Parent == null)
                                 {
-                                    // The reference is re-inserted under the new name with scale
-                                    // 1,1,1 and rotation 0 rather than the values saved into
-                                    // BEMain before. The node tag then takes the ObjectID of the
-                                    // new reference.
-                                    BEMain.BlockRef = BEMain.insert_block(newblockinsertpt, active_block_layer, active_label_text, 1, 1, 1, 0, BEMain.BlockRef);
+                                    // The reference is re-inserted under the new name with the
+                                    // scales and rotation saved into BEMain before. The node tag
+                                    // then takes the ObjectID of the new reference.
+                                    BEMain.BlockRef = BEMain.insert_block(newblockinsertpt, active_block_layer, active_label_text, BEMain.xscale, BEMain.yscale, BEMain.zscale, BEMain.rotation, BEMain.BlockRef);
                                     BEMain.CurrentTreeNode.Tag = BEMain.BlockRef.ObjectID;
                                 }
                                 else

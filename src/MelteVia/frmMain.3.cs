@@ -156,6 +156,8 @@ namespace MelteVia
             // open mode; the close is cancelled so the window stays alive.
             if (BEMain.IsOpenMode && BEMain.OpenBlock != null)
             {
+                // The small form copies the opacity that the form had before closing began.
+                Opacity = dOpacityBeforeClosing;
                 BEMain.small_form();
                 BEMain.ini_cmd(BEMain.ApplicationInitModesEnum.is_open_mode);
                 e.Cancel = true;

@@ -30,12 +30,11 @@ namespace MelteVia
         {
             if (bSettingValues) return;
 
-            // A zero scale factor is never written. The zero check parses the text before the
-            // comma-to-dot replacement on the next line, so the check and the value written can
-            // come from different strings.
+            // A zero scale factor is never written. The text is read in the culture's format, in
+            // which the fields are filled in.
             if (BEMain.BlockRef is object && Information.IsNumeric(txtScaleX.Text) && Convert.ToDouble(txtScaleX.Text) != 0d)
             {
-                BEMain.BlockRef.XScaleFactor = Convert.ToDouble(txtScaleX.Text.Replace(",", "."));
+                BEMain.BlockRef.XScaleFactor = Convert.ToDouble(txtScaleX.Text);
                 UpdateSelectedBlock();
             }
         }
@@ -46,7 +45,7 @@ namespace MelteVia
 
             if (BEMain.BlockRef is object && Information.IsNumeric(txtScaleY.Text) && Convert.ToDouble(txtScaleY.Text) != 0d)
             {
-                BEMain.BlockRef.YScaleFactor = Convert.ToDouble(txtScaleY.Text.Replace(",", "."));
+                BEMain.BlockRef.YScaleFactor = Convert.ToDouble(txtScaleY.Text);
                 UpdateSelectedBlock();
             }
         }
@@ -200,12 +199,17 @@ namespace MelteVia
             this.Update();
         }
 
+        /// <summary>The opacity the form had when closing began.</summary>
+        private double dOpacityBeforeClosing = 1d;
+
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
             // The base handler runs first, so the overrule is switched off and the form goes
-            // transparent even if closing is then cancelled.
+            // transparent even if closing is then cancelled. The opacity it had is kept for the
+            // small form that OnFormClosing shows instead while a block is open.
             base.OnClosing(e);
             EraseOverrule.eraseOverrule(false);
+            dOpacityBeforeClosing = Opacity;
             Opacity = 0d;
             this.Update();
         }

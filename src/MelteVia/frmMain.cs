@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace MelteVia
@@ -33,6 +34,9 @@ namespace MelteVia
             BEMain.form_values.act_function = 7;
             cmdExport.Text = cmdBereinigenUndPruefen.Tag.ToString();
             BEMain.dwg.PurgeAll();
+            // PurgeAll also takes the editor's empty temporary layer, which lasts as long as the
+            // editor is open: it is made again, as show_BE makes it.
+            BEMain.tempLayer = BEMain.dwg.Layers.Add("BEtmpLayer");
             BEMain.dwg.AuditInfo(true);
 
             lbl_2_Blocks.Text = BEMain.dwg.Blocks.Count.ToString();
@@ -131,27 +135,28 @@ namespace MelteVia
 
         private void cmdWBlock_ButtonClick(object sender, EventArgs e)
         {
-            // Repeats the last chosen WBLOCK function, as init_form maps act_functionBL to the text.
+            // Repeats the last chosen WBLOCK function, as init_form maps act_functionBL to the text,
+            // unless ini_cmd has disabled that item for the selection.
             switch (BEMain.form_values.act_functionBL)
             {
                 case 1:
-                    cmdKopierenEinfuegen_Click(sender, e);
+                    if (cmdKopierenEinfuegen.Enabled) cmdKopierenEinfuegen_Click(sender, e);
                     break;
 
                 case 3:
-                    cmdBlockUrsprung_Click(sender, e);
+                    if (cmdBlockUrsprung.Enabled) cmdBlockUrsprung_Click(sender, e);
                     break;
 
                 case 4:
-                    cmdSubUrsprung_Click(sender, e);
+                    if (cmdSubUrsprung.Enabled) cmdSubUrsprung_Click(sender, e);
                     break;
 
                 case 6:
-                    cmdBlockLoeschen_Click(sender, e);
+                    if (cmdBlockLoeschen.Enabled) cmdBlockLoeschen_Click(sender, e);
                     break;
 
                 default:
-                    cmdWBlockErstellen_Click(sender, e);
+                    if (cmdWBlockErstellen.Enabled) cmdWBlockErstellen_Click(sender, e);
                     break;
             }
         }
@@ -168,7 +173,11 @@ namespace MelteVia
             try
             {
                 double[] point = BEMain.dwg.Utility.GetPoint(Type.Missing, "Einfügepunkt der Kopie bitte Wählen: ");
-                BEMain.insert_block(point, BEMain.BlockRef.Layer, BEMain.BlockRef.Name, BEMain.BlockRef.XScaleFactor, BEMain.BlockRef.YScaleFactor, BEMain.BlockRef.ZScaleFactor, BEMain.BlockRef.Rotation);
+                // In the definitions view the selected definition is inserted as it is, on layer 0.
+                if (BEMain.form_values.show_intern_blocks)
+                    BEMain.insert_block(point, "0", BEMain.BlockDefinition.Name);
+                else
+                    BEMain.insert_block(point, BEMain.BlockRef.Layer, BEMain.BlockRef.Name, BEMain.BlockRef.XScaleFactor, BEMain.BlockRef.YScaleFactor, BEMain.BlockRef.ZScaleFactor, BEMain.BlockRef.Rotation);
             }
             catch (Exception)
             {
@@ -187,17 +196,22 @@ namespace MelteVia
         }
 
         /// <summary>
-        /// Explodes every nested reference of the selected block; the structure is searched first
-        /// so that the tree holds all of it.
+        /// Explodes every nested reference of the selected block, at any depth, into the selected
+        /// block's own definition: each pass lists the definition's own references and explodes
+        /// the unlocked ones, whose parts the next pass finds there. Locked references stay.
         /// </summary>
         private void cmdSubUrsprung_Click(object sender, EventArgs e)
         {
             BEMain.form_values.act_functionBL = 4;
             cmdWBlock.Text = cmdSubUrsprung.Tag.ToString();
             TreeNode node = BEMain.CurrentTreeNode;
-            node.Nodes.Clear();
-            BEMain.GoThroughTheStructure(BEMain.RecurseModesEnum.Search, node);
-            BEMain.GoThroughTheStructure(BEMain.RecurseModesEnum.explode_block, node);
+            do
+            {
+                node.Nodes.Clear();
+                BEMain.get_node_struct(node);
+                BEMain.GoThroughTheStructure(BEMain.RecurseModesEnum.explode_block, node);
+            }
+            while (node.Nodes.Cast<TreeNode>().Any(child => child.SelectedImageIndex != 2));
             ReloadBlocks();
         }
 
@@ -212,20 +226,31 @@ namespace MelteVia
         }
 
         /// <summary>
-        /// Writes the selected block to a drawing file chosen in a save dialog.
+        /// Writes the selected block to a drawing file chosen in a save dialog. In the definitions
+        /// view the file holds the selected definition's content: a reference of it at the origin
+        /// is exploded for the file, and the reference and its parts are erased again.
         /// </summary>
         private void cmdWBlockErstellen_Click(object sender, EventArgs e)
         {
             BEMain.form_values.act_functionBL = 8;
             cmdWBlock.Text = cmdWBlockErstellen.Tag.ToString();
+            bool definition = BEMain.form_values.show_intern_blocks;
             using (SaveFileDialog dialog = new SaveFileDialog())
             {
                 dialog.Filter = "Zeichnung (*.dwg)|*.dwg";
-                dialog.FileName = BEMain.BlockRef.Name;
+                dialog.FileName = definition ? BEMain.BlockDefinition.Name : BEMain.BlockRef.Name;
                 if (dialog.ShowDialog(this) != DialogResult.OK) return;
                 BEMain.SelectionSet.Clear();
-                BEMain.SelectionSet.AddItems(new AutoCAD.AcadEntity[] { BEMain.BlockRef });
+                AutoCAD.AcadBlockReference block = definition ? BEMain.insert_block(new double[3], "0", BEMain.BlockDefinition.Name) : BEMain.BlockRef;
+                BEMain.SelectionSet.AddItems(definition ? ((object[])block.Explode()).Cast<AutoCAD.AcadEntity>().ToArray() : new AutoCAD.AcadEntity[] { block });
                 BEMain.dwg.Wblock(dialog.FileName, BEMain.SelectionSet);
+                if (definition)
+                {
+                    BE_Utility.SuppressEraseRule = true;
+                    block.Delete();
+                    BEMain.SelectionSet.Erase();
+                    BE_Utility.SuppressEraseRule = false;
+                }
                 BEMain.SelectionSet.Clear();
             }
         }

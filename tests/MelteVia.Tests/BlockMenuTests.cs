@@ -46,7 +46,7 @@ namespace MelteVia.Tests
         });
 
         [Fact]
-        public void Exploding_sub_blocks_keeps_the_root_and_leaves_a_locked_nested_reference_whole() => Editor.Run(() =>
+        public void Exploding_sub_blocks_explodes_every_level_into_the_root_only_and_leaves_a_locked_reference_whole() => Editor.Run(() =>
         {
             using (var editor = new Editor())
             {
@@ -55,10 +55,12 @@ namespace MelteVia.Tests
                 Assert.Equal(4, BEMain.form_values.act_functionBL);
                 Assert.Single(editor.References, r => r.Name == "Rack");
                 var rack = editor.Block("Rack");
-                Assert.Single(rack.Entities.OfType<BlockReference>(), r => r.Name == "Bolt" && r.Layer == "Fixed");
-                Assert.DoesNotContain(rack.Entities, e => e is Circle);
-                Assert.DoesNotContain(rack.Entities, e => e is BlockReference r && r.Name == "Plate");
-                Assert.Equal(3, rack.Entities.OfType<Line>().Count());
+                Assert.Equal("Fixed", rack.Entities.OfType<BlockReference>().Single(r => r.Name == "Bolt").Layer);
+                Assert.Equal(2, rack.Entities.OfType<Circle>().Count());
+                Assert.Equal(5, rack.Entities.OfType<Line>().Count());
+                // The Plate definition that Frame and the top-level Plate share is as it was.
+                Assert.Equal(2, editor.Block("Plate").Entities.OfType<BlockReference>().Count(r => r.Name == "Bolt"));
+                Assert.Single(editor.Block("Frame").Entities.OfType<BlockReference>(), r => r.Name == "Plate");
             }
         });
 
