@@ -109,6 +109,39 @@ namespace MelteVia.Tests
         });
 
         [Fact]
+        public void In_the_definitions_view_WBLOCK_writes_and_COPY_inserts_the_selected_definition_and_runs_no_disabled_item() => Editor.Run(() =>
+        {
+            using (var editor = new Editor())
+            {
+                editor.Form.cmdAlleInternenAnzeigen.PerformClick();
+                editor.Select("Plate");
+                BEMain.form_values.act_functionBL = 3;
+                editor.Form.cmdWBlock.PerformButtonClick();
+                Assert.Single(editor.References, r => r.Name == "Plate");
+
+                var file = Path.Combine(editor.Folder, "PlateOut.dwg");
+                editor.ChooseFile(file);
+                BEMain.form_values.act_functionBL = 8;
+                editor.Form.cmdWBlock.PerformButtonClick();
+                Assert.Equal(5, editor.References.Count());
+                Assert.Equal(2, editor.Database.ModelSpace.Entities.Count(e => e is Line || e is Circle));
+
+                editor.Select("Plate");
+                editor.Type("300,0");
+                editor.Form.cmdKopierenEinfuegen.PerformClick();
+                Assert.Equal(new[] { 300.0, 0, 0 }, (double[])editor.References.Single(r => r.Name == "Plate" && r.Position.X == 300).InsertionPoint);
+
+                editor.Form.cmdSelectBlock.PerformButtonClick();
+                editor.ChooseFile(file);
+                editor.Type("0,-100");
+                editor.Form.cmdExternenBlockEinfuegen.PerformClick();
+                var content = editor.Block("PlateOut").Entities;
+                Assert.Equal(2, content.OfType<Line>().Count());
+                Assert.Equal(new[] { "Bolt", "Bolt" }, content.OfType<BlockReference>().Select(r => r.Name));
+            }
+        });
+
+        [Fact]
         public void NEW_makes_a_definition_of_the_windowed_elements_and_a_reference_in_their_place() => Editor.Run(() =>
         {
             using (var editor = new Editor())
@@ -135,6 +168,23 @@ namespace MelteVia.Tests
                 Assert.Equal("Mark", editor.Form.trvBlocksTree.Nodes[0].Text);
                 Assert.Empty(editor.Messages);
                 Assert.True(editor.Form.Visible);
+            }
+        });
+
+        [Fact]
+        public void NEW_cancelled_at_the_base_point_makes_no_block_and_shows_the_editor_again() => Editor.Run(() =>
+        {
+            using (var editor = new Editor())
+            {
+                editor.Form.cmdNeuenBlockErstellen.PerformClick();
+                editor.Type("");
+                editor.Form.trvBlocksTree_AfterLabelEdit(editor.Form.trvBlocksTree, new NodeLabelEditEventArgs(editor.Form.trvBlocksTree.SelectedNode, "Mark"));
+                Assert.Null(editor.Database.FindBlock("Mark"));
+                Assert.Equal(7, editor.Database.Blocks.Count);
+                Assert.Equal(new[] { "Frame", "Plate", "Tag", "Bolt", "Rack" }, editor.Form.trvBlocksTree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(1, editor.Form.Opacity);
+                Assert.True(editor.Form.pnlContainer.Enabled);
+                Assert.Empty(editor.Messages);
             }
         });
 
@@ -181,6 +231,12 @@ namespace MelteVia.Tests
                 Assert.Equal("6", editor.Form.lbl_2_Blocks.Text);
                 Assert.Equal("PURGE&&AUDIT", editor.Form.cmdExport.Text);
                 Assert.Equal(7, BEMain.form_values.act_function);
+
+                // the editor's temporary layer stays: a selection still gets its highlight copy and opens
+                editor.Select("Frame");
+                Assert.Equal("BEtmpLayer", ((BlockReference)(object)BEMain.HighlightBlockref).Layer);
+                editor.Form.cmdOpenClose.PerformButtonClick();
+                Assert.True(BEMain.IsOpenMode);
             }
         });
     }

@@ -21,6 +21,7 @@ namespace MelteVia.Tests
                 editor.Form.cmdOpenClose.PerformButtonClick();
                 Assert.True(BEMain.IsOpenMode);
                 Assert.Equal("CLOSE", editor.Form.cmdOpenClose.Text);
+                Assert.False(editor.Form.cmdSelectPlus.Enabled || editor.Form.cmdSelectMinus.Enabled);
                 Assert.False(editor.References.Single(r => r.Name == "Plate").Visible);
                 // the four exploded parts: two lines and two bolts
                 Assert.Equal(before + 4, editor.Database.ModelSpace.Entities.Count(e => e.Layer != "BEtmpLayer"));
@@ -31,6 +32,7 @@ namespace MelteVia.Tests
 
                 Assert.False(BEMain.IsOpenMode);
                 Assert.Equal("OPEN", editor.Form.cmdOpenClose.Text);
+                Assert.Equal(editor.Form.cmdSelectSet.Enabled, editor.Form.cmdSelectPlus.Enabled);
                 var plate = editor.Block("Plate");
                 Assert.Equal(5, plate.Count);
                 Assert.Single(plate.Entities.OfType<Line>(), l => Round(l.StartPoint).SequenceEqual(new[] { 0.0, 0, 0 }) && Round(l.EndPoint).SequenceEqual(new[] { 5.0, 0, 0 }));
@@ -137,21 +139,23 @@ namespace MelteVia.Tests
         });
 
         [Fact]
-        public void Any_other_key_or_an_empty_window_at_the_SELECTION_prompt_leaves_the_definition_alone() => Editor.Run(() =>
+        public void Every_way_out_of_SELECTION_that_does_not_rebuild_leaves_the_drawing_as_it_was_and_shows_the_editor() => Editor.Run(() =>
         {
             using (var editor = new Editor())
             {
-                editor.Select("Frame");
-                editor.Type("x");
-                editor.Form.cmdSelectSet.PerformClick();
-                Assert.Equal(2, editor.Block("Frame").Count);
-
-                // an empty window picks nothing and changes nothing either
-                editor.Select("Frame");
-                editor.Type("+", "");
-                editor.Form.cmdSelectSet.PerformClick();
-                Assert.Equal(2, editor.Block("Frame").Count);
-                Assert.Equal(1, editor.Form.Opacity);
+                // any other key, an empty answer, an empty window, and No after removing every element
+                foreach (var answers in new[] { new[] { "x" }, new[] { "" }, new[] { "+", "" }, new[] { "-", "-100,-100 100,100" } })
+                {
+                    editor.Select("Frame");
+                    if (answers[0] == "-") editor.Reply(DialogResult.No);
+                    editor.Type(answers);
+                    editor.Form.cmdSelectSet.PerformClick();
+                    Assert.Equal(2, editor.Block("Frame").Count);
+                    Assert.Equal(2, editor.Database.ModelSpace.Entities.Count(e => e is Line || e is Circle));
+                    Assert.Equal(1, editor.Form.Opacity);
+                    Assert.True(editor.Form.pnlContainer.Enabled);
+                }
+                Assert.Contains(editor.Messages, m => m.StartsWith("Sie haben keine Elemente"));
             }
         });
     }

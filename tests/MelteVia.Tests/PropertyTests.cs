@@ -46,6 +46,34 @@ namespace MelteVia.Tests
         });
 
         [Fact]
+        public void The_scale_fields_are_read_in_the_culture_s_number_format() => Editor.Run(() =>
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (var editor = new Editor())
+                {
+                    editor.Select("Tag");
+                    var form = editor.Form;
+                    form.txtScaleX.Text = "1,5";
+                    editor.Raise("Textbox_KeyDown", form.txtScaleX, new KeyEventArgs(Keys.Return));
+                    form.txtScaleY.Text = "2,5";
+                    editor.Raise("Textbox_KeyDown", form.txtScaleY, new KeyEventArgs(Keys.Return));
+                    // Return in the unchanged fields, which show the values as the form fills them in
+                    editor.Raise("Textbox_KeyDown", form.txtScaleX, new KeyEventArgs(Keys.Return));
+                    editor.Raise("Textbox_KeyDown", form.txtScaleY, new KeyEventArgs(Keys.Return));
+                    var tag = editor.References.Single(r => r.Name == "Tag");
+                    Assert.Equal(new[] { 1.5, 2.5 }, new[] { tag.XScaleFactor, tag.YScaleFactor });
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        });
+
+        [Fact]
         public void A_new_insertion_point_moves_the_reference_and_a_new_base_point_moves_the_content() => Editor.Run(() =>
         {
             using (var editor = new Editor())

@@ -23,6 +23,7 @@ namespace MelteVia.Tests
 
                 var reference = editor.References.Single(r => r.Name == "Marker");
                 Assert.Equal(new[] { 100.0, 0, 0 }, (double[])reference.InsertionPoint);
+                Assert.Equal(new[] { 1.0, 2, 1 }, new[] { reference.XScaleFactor, reference.YScaleFactor, reference.ZScaleFactor });
                 Assert.Single(editor.Block("Marker").Entities.OfType<Circle>());
                 Assert.DoesNotContain(editor.References, r => r.Name == "Tag");
                 Assert.Equal("Marker", node.Text);
@@ -60,6 +61,19 @@ namespace MelteVia.Tests
         });
 
         [Fact]
+        public void An_empty_name_is_refused_and_renames_nothing() => Editor.Run(() =>
+        {
+            using (var editor = new Editor())
+            {
+                var node = editor.Select("Rack");
+                editor.Form.trvBlocksTree_AfterLabelEdit(editor.Form.trvBlocksTree, new NodeLabelEditEventArgs(node, " "));
+                Assert.Contains(editor.Messages, m => m.Contains("InvalidInput"));
+                Assert.Single(editor.References, r => r.Name == "Rack");
+                Assert.Null(editor.Database.FindBlock(""));
+            }
+        });
+
+        [Fact]
         public void Automatic_rename_of_a_nested_block_gives_it_a_generated_name_inside_its_parent() => Editor.Run(() =>
         {
             using (var editor = new Editor())
@@ -75,10 +89,13 @@ namespace MelteVia.Tests
                 Assert.Equal(4, editor.Block("Plate").Count);
                 Assert.Single(editor.References, r => r.Name == "Plate");
 
-                // the split button repeats the automatic rename
-                editor.Select("Tag");
+                // the split button repeats the automatic rename; the reference keeps its rotation and scales
+                editor.Select("Plate");
                 editor.Form.cmdRename.PerformButtonClick();
-                Assert.True(IsGenerated(editor.References.Single(r => r.Position.X == 100).Name));
+                var plate = editor.References.Single(r => r.Position.X == 50);
+                Assert.True(IsGenerated(plate.Name));
+                Assert.Equal(System.Math.PI / 2, plate.Rotation, 9);
+                Assert.Equal(new[] { 2.0, 2, 2 }, new[] { plate.XScaleFactor, plate.YScaleFactor, plate.ZScaleFactor });
             }
         });
 
@@ -115,6 +132,9 @@ namespace MelteVia.Tests
                 Assert.True(IsGenerated(plate.Name));
                 Assert.Contains(plate.Definition.Entities.OfType<BlockReference>(), b => IsGenerated(b.Name));
                 Assert.Single(editor.References, r => r.Name == "Plate");
+                // the same top-level references as before, and at most one highlight copy
+                Assert.Equal(5, editor.References.Count());
+                Assert.True(editor.Database.ModelSpace.Entities.OfType<BlockReference>().Count(r => r.Layer == "BEtmpLayer") <= 1);
             }
         });
     }

@@ -111,6 +111,7 @@ namespace MelteVia.Tests
                 BEMain.form_values.Tree_FontSize = "11";
                 BEMain.form_values.zoom2bloc = true;
                 BEMain.form_values.all_struct_click = true;
+                BEMain.form_values.listsort = true;
                 editor.Form.ctlZoomScrollbar.Value = 7;
                 editor.Form.cmdAlleInternenAnzeigen.PerformClick();
                 BEMain.form_values.act_function = 3;
@@ -127,7 +128,7 @@ namespace MelteVia.Tests
                 Assert.Equal("INSERT", editor.Form.cmdExport.Text);
                 Assert.Equal("COPY", editor.Form.cmdWBlock.Text);
                 Assert.True(BEMain.form_values.show_intern_blocks);
-                Assert.Equal(7, editor.Form.trvBlocksTree.Nodes.Count);
+                Assert.Equal(new[] { "*Model_Space", "*Paper_Space", "Bolt", "Frame", "Plate", "Rack", "Tag" }, editor.Form.trvBlocksTree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             }
         });
 

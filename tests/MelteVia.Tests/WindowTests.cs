@@ -49,6 +49,7 @@ namespace MelteVia.Tests
                 Assert.Null(editor.Database.FindLayer("BEtmpLayer"));
                 Assert.Empty(((Autodesk.AutoCAD.ApplicationServices.SelectionSetCollection)(object)editor.Document.SelectionSets).Sets);
                 Assert.Equal("Welt", editor.Document.GetVariable("UCSNAME"));
+                Assert.DoesNotContain(editor.Database.Ucss, u => u.Name == "BEtmpUCS");
                 Assert.Equal((short)1, editor.Document.GetVariable("WORLDUCS"));
                 Assert.Equal(form.Height.ToString(), Registry.GetValue(@"HKEY_CURRENT_USER\Software\NEWBEBYMM\Window", "HEIGHT", null));
                 Assert.Null(BEMain.dwg);
@@ -62,10 +63,12 @@ namespace MelteVia.Tests
             {
                 editor.Select("Frame");
                 editor.Form.cmdOpenClose.PerformButtonClick();
+                editor.Form.Opacity = 0.8;
                 editor.Form.Close();
                 Editor.Pump();
                 Assert.False(editor.Form.IsDisposed);
                 Assert.True(BEMain.SmallForm.Visible);
+                Assert.Equal(0.8, BEMain.SmallForm.Opacity, 2);
                 Assert.True(BEMain.IsOpenMode);
             }
         });
