@@ -133,8 +133,9 @@ namespace MelteVia.Tests
                 Assert.Contains(plate.Definition.Entities.OfType<BlockReference>(), b => IsGenerated(b.Name));
                 Assert.Single(editor.References, r => r.Name == "Plate");
                 // the same top-level references as before, and at most one highlight copy
-                Assert.Equal(5, editor.References.Count());
                 Assert.True(editor.Database.ModelSpace.Entities.OfType<BlockReference>().Count(r => r.Layer == "BEtmpLayer") <= 1);
+                editor.Form.cmdSelectBlock.PerformButtonClick();
+                Assert.Equal("5", editor.Form.lbl_1_Counter.Text);
             }
         });
     }
