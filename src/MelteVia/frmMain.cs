@@ -209,7 +209,7 @@ namespace MelteVia
             {
                 node.Nodes.Clear();
                 BEMain.get_node_struct(node);
-                BEMain.GoThroughTheStructure(BEMain.RecurseModesEnum.explode_block, node);
+                foreach (TreeNode child in node.Nodes) BEMain.GoThroughTheStructure_action(BEMain.RecurseModesEnum.explode_block, child);
             }
             while (node.Nodes.Cast<TreeNode>().Any(child => child.SelectedImageIndex != 2));
             ReloadBlocks();

@@ -61,6 +61,13 @@ namespace MelteVia.Tests
                 // The Plate definition that Frame and the top-level Plate share is as it was.
                 Assert.Equal(2, editor.Block("Plate").Entities.OfType<BlockReference>().Count(r => r.Name == "Bolt"));
                 Assert.Single(editor.Block("Frame").Entities.OfType<BlockReference>(), r => r.Name == "Plate");
+
+                // a nested block keeps its own reference and loses its nested ones
+                editor.Select("Frame", "Plate");
+                editor.Form.cmdSubUrsprung.PerformClick();
+                Assert.Single(editor.Block("Frame").Entities.OfType<BlockReference>(), r => r.Name == "Plate");
+                Assert.Equal(4, editor.Block("Plate").Entities.OfType<Line>().Count());
+                Assert.Empty(editor.Block("Plate").Entities.OfType<BlockReference>());
             }
         });
 
