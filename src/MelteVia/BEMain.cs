@@ -1235,8 +1235,7 @@ namespace MelteVia
                 if (SelectionSet == null || SelectionSet.Count == 0)
                 {
                     // Either answer leaves before the definition is touched, because the rebuild
-                    // below only runs in the non-empty branch; after No the selection is ordered
-                    // again.
+                    // below only runs in the non-empty branch.
                     MessageBox.Show("Sie haben keine Elemente in der Blockauswahl !" + Environment.NewLine + "Sind Sie sicher ?", "FRAGE", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     leave_selection_set(_list);
                     return;
