@@ -882,7 +882,8 @@ namespace MelteVia
             if (BlockRef.Name != BlockDefinition.Name)  // Wenn der Name geändert wurde, wird die Referenz neu erstellt bzw. umbenannt
             {
                 // A top-level reference is replaced by a new insert at the same origin on the same
-                // layer, with scale 1 and rotation 0, and the tree node's Tag is moved to the new
+                // layer, with the old reference's scales and rotation, as the content was mapped
+                // back through its transform, and the tree node's Tag is moved to the new
                 // ObjectID. A nested reference is renamed inside its parent definition instead.
                 if (CurrentTreeNode.Parent == null)
                 {
@@ -890,10 +891,10 @@ namespace MelteVia
                         GetTransform(BlockRef.ObjectID).CoordinateSystem3d.Origin.ToArray(),
                         BlockRef.Layer,
                         BlockDefinition.Name,
-                        1.0,
-                        1.0,
-                        1.0,
-                        0.0,
+                        BlockRef.XScaleFactor,
+                        BlockRef.YScaleFactor,
+                        BlockRef.ZScaleFactor,
+                        BlockRef.Rotation,
                         null);
                     CurrentTreeNode.Tag = tempBlockref.ObjectID;
                     BE_Utility.SuppressEraseRule = true;
@@ -1579,15 +1580,15 @@ namespace MelteVia
                             BlockRef.GetBoundingBox(out min_vt, out max_vt);
                             _MinPoint = min_vt as double[];
                             _MaxPoint = max_vt as double[];
-                            // For nested references the box is offset from the world translation
-                            // of the compound transform, because the reference's own box lies in
-                            // its parent's coordinates.
+                            // For nested references the box lies in its parent's coordinates, so
+                            // it is offset by the world translation of the compound transform less
+                            // the reference's own insertion point there.
                             if (CurrentTreeNode.Parent != null)
                             {
-                                _MinPoint[0] = BlockRefTransform.Translation.X - _MinPoint[0];
-                                _MinPoint[1] = BlockRefTransform.Translation.Y - _MinPoint[1];
-                                _MaxPoint[0] = BlockRefTransform.Translation.X + _MaxPoint[0];
-                                _MaxPoint[1] = BlockRefTransform.Translation.Y + _MaxPoint[1];
+                                _MinPoint[0] = BlockRefTransform.Translation.X - BlockRef.InsertionPoint[0] + _MinPoint[0];
+                                _MinPoint[1] = BlockRefTransform.Translation.Y - BlockRef.InsertionPoint[1] + _MinPoint[1];
+                                _MaxPoint[0] = BlockRefTransform.Translation.X - BlockRef.InsertionPoint[0] + _MaxPoint[0];
+                                _MaxPoint[1] = BlockRefTransform.Translation.Y - BlockRef.InsertionPoint[1] + _MaxPoint[1];
                             }
 
                             dwg.Application.ZoomWindow(_MinPoint, _MaxPoint);
@@ -1840,7 +1841,7 @@ namespace MelteVia
                 }
                 catch
                 {
-                    // -
+                    BE_Utility.SuppressEraseRule = false;
                 }
             }
             else if (modus == RecurseModesEnum.rename_block)

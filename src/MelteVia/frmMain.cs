@@ -377,6 +377,7 @@ namespace MelteVia
 
             frm.tabctlSetupInfo.SelectedIndex = 0;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void cmdSettings_MouseDown(object sender, MouseEventArgs e)
@@ -386,6 +387,7 @@ namespace MelteVia
             // A right click opens the second tab, any other button the first.
             frm.tabctlSetupInfo.SelectedIndex = e.Button == MouseButtons.Right ? 1 : 0;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
     }

@@ -311,7 +311,7 @@ namespace MelteVia {
       System.Windows.Forms.FontDialog myFontDialog = new System.Windows.Forms.FontDialog();
       // The size setting is text, so it is parsed with the current culture. A value that cannot be
       // parsed throws here, before the dialog opens.
-      System.Drawing.Font myFont = new System.Drawing.Font(BEMain.form_values.Tree_Font, (float)(System.Convert.ToDouble(BEMain.form_values.Tree_FontSize)));
+      System.Drawing.Font myFont = new System.Drawing.Font(BEMain.form_values.Tree2_Font, (float)(System.Convert.ToDouble(BEMain.form_values.Tree2_FontSize)));
       myFontDialog.Font = myFont;
       if ((myFontDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)) {
         BEMain.form_values.Tree2_Font = myFontDialog.Font.FontFamily.Name;

@@ -44,6 +44,23 @@ namespace MelteVia.Tests
         });
 
         [Fact]
+        public void CLOSE_after_a_rename_while_open_inserts_the_new_name_turned_and_scaled_as_the_old_reference() => Editor.Run(() =>
+        {
+            using (var editor = new Editor())
+            {
+                var node = editor.Select("Plate");
+                editor.Form.cmdOpenClose.PerformButtonClick();
+                editor.Form.trvBlocksTree_AfterLabelEdit(editor.Form.trvBlocksTree, new NodeLabelEditEventArgs(node, "Plate2"));
+                editor.Form.cmdOpenClose.PerformButtonClick();
+
+                var plate = editor.References.Single(r => r.Name == "Plate2");
+                Assert.Equal(new[] { 50.0, 0, 0 }, Round(plate.Position));
+                Assert.Equal(System.Math.PI / 2, plate.Rotation, 9);
+                Assert.Equal(new[] { 2.0, 2, 2 }, new[] { plate.XScaleFactor, plate.YScaleFactor, plate.ZScaleFactor });
+            }
+        });
+
+        [Fact]
         public void CLOSE_of_a_nested_block_rebuilds_the_tree_from_its_top_level_reference_or_closes_the_editor() => Editor.Run(() =>
         {
             using (var editor = new Editor())
