@@ -1585,10 +1585,13 @@ namespace MelteVia
                             // the reference's own insertion point there.
                             if (CurrentTreeNode.Parent != null)
                             {
-                                _MinPoint[0] = BlockRefTransform.Translation.X - BlockRef.InsertionPoint[0] + _MinPoint[0];
-                                _MinPoint[1] = BlockRefTransform.Translation.Y - BlockRef.InsertionPoint[1] + _MinPoint[1];
-                                _MaxPoint[0] = BlockRefTransform.Translation.X - BlockRef.InsertionPoint[0] + _MaxPoint[0];
-                                _MaxPoint[1] = BlockRefTransform.Translation.Y - BlockRef.InsertionPoint[1] + _MaxPoint[1];
+                                double[] insertion = BlockRef.InsertionPoint;
+                                double offsetX = BlockRefTransform.Translation.X - insertion[0];
+                                double offsetY = BlockRefTransform.Translation.Y - insertion[1];
+                                _MinPoint[0] += offsetX;
+                                _MinPoint[1] += offsetY;
+                                _MaxPoint[0] += offsetX;
+                                _MaxPoint[1] += offsetY;
                             }
 
                             dwg.Application.ZoomWindow(_MinPoint, _MaxPoint);
