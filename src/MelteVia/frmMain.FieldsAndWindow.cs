@@ -14,14 +14,12 @@ namespace MelteVia
             // values does not push them back into the block.
             if (bSettingValues) return;
 
-            if (BEMain.BlockRef is object && Information.IsNumeric(txtInsertZ.Text))
+            if (BEMain.BlockRef != null && Information.IsNumeric(txtInsertZ.Text))
             {
-                AutoCAD.AcadBlockReference by = BEMain.BlockRef;
                 // Keeps the current X and Y of the insertion point and replaces only Z. The whole
                 // array is assigned at once rather than setting a single element.
-                double[] e = { BEMain.BlockRef.InsertionPoint[0], BEMain.BlockRef.InsertionPoint[1], 0d };
-                e[2] = Convert.ToDouble(txtInsertZ.Text);
-                by.InsertionPoint = e;
+                double[] value = { BEMain.BlockRef.InsertionPoint[0], BEMain.BlockRef.InsertionPoint[1], Convert.ToDouble(txtInsertZ.Text) };
+                BEMain.BlockRef.InsertionPoint = value;
                 UpdateSelectedBlock();
             }
         }
@@ -32,7 +30,7 @@ namespace MelteVia
 
             // A zero scale factor is never written. The text is read in the culture's format, in
             // which the fields are filled in.
-            if (BEMain.BlockRef is object && Information.IsNumeric(txtScaleX.Text) && Convert.ToDouble(txtScaleX.Text) != 0d)
+            if (BEMain.BlockRef != null && Information.IsNumeric(txtScaleX.Text) && Convert.ToDouble(txtScaleX.Text) != 0d)
             {
                 BEMain.BlockRef.XScaleFactor = Convert.ToDouble(txtScaleX.Text);
                 UpdateSelectedBlock();
@@ -43,7 +41,7 @@ namespace MelteVia
         {
             if (bSettingValues) return;
 
-            if (BEMain.BlockRef is object && Information.IsNumeric(txtScaleY.Text) && Convert.ToDouble(txtScaleY.Text) != 0d)
+            if (BEMain.BlockRef != null && Information.IsNumeric(txtScaleY.Text) && Convert.ToDouble(txtScaleY.Text) != 0d)
             {
                 BEMain.BlockRef.YScaleFactor = Convert.ToDouble(txtScaleY.Text);
                 UpdateSelectedBlock();
@@ -54,7 +52,7 @@ namespace MelteVia
         {
             if (bSettingValues) return;
 
-            if (BEMain.BlockRef is object && Information.IsNumeric(txtScaleZ.Text) && Convert.ToDouble(txtScaleZ.Text) != 0d)
+            if (BEMain.BlockRef != null && Information.IsNumeric(txtScaleZ.Text) && Convert.ToDouble(txtScaleZ.Text) != 0d)
             {
                 BEMain.BlockRef.ZScaleFactor = Convert.ToDouble(txtScaleZ.Text);
                 UpdateSelectedBlock();
@@ -126,7 +124,7 @@ namespace MelteVia
 
         private void Textbox_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 if (sender == txtInsertX)
                 {
@@ -176,7 +174,7 @@ namespace MelteVia
 
         private void txtSearch_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 // Return in the search box runs the same search as the search button. The event
                 // arguments are passed as null.
@@ -259,7 +257,7 @@ namespace MelteVia
 
         #endregion
 
-        //Form remplaces Dispose to clean up the component list.
+        //Form overrides Dispose to clean up the component list.
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)

@@ -48,8 +48,8 @@ namespace MelteVia
 				double[] value = new double[3]
 				{
 					Convert.ToDouble(txtInsertX.Text),
-					(double)BEMain.BlockRef.InsertionPoint[1],
-					(double)BEMain.BlockRef.InsertionPoint[2]
+					BEMain.BlockRef.InsertionPoint[1],
+					BEMain.BlockRef.InsertionPoint[2]
 				};
 				BEMain.BlockRef.InsertionPoint = value;
 				UpdateSelectedBlock();
@@ -73,9 +73,9 @@ namespace MelteVia
 			{
 				double[] value = new double[3]
 				{
-					(double)BEMain.BlockRef.InsertionPoint[0],
+					BEMain.BlockRef.InsertionPoint[0],
 					Convert.ToDouble(txtInsertY.Text),
-					(double)BEMain.BlockRef.InsertionPoint[2]
+					BEMain.BlockRef.InsertionPoint[2]
 				};
 				BEMain.BlockRef.InsertionPoint = value;
 				UpdateSelectedBlock();

@@ -202,9 +202,8 @@ namespace MelteVia
                                     cur_block.Item(Counter).Delete();
                                 }
                                 BE_Utility.SuppressEraseRule = false;
-                                var overwritten_block = BEMain.dwg.Blocks.Item(active_label_text);
 
-                                BEMain.dwg.CopyObjects(saved_ent.ToArray(), overwritten_block, Type.Missing);
+                                BEMain.dwg.CopyObjects(saved_ent.ToArray(), cur_block, Type.Missing);
 
                                 BEMain.CurrentTreeNode.Text = active_label_text;
                                 e.CancelEdit = false;

@@ -101,7 +101,7 @@ namespace MelteVia
                         break;
                     }
                 }
-            };
+            }
             return checkedNode;
         }
         private void trvBlocksTree_NodeMouseClick(object sender, System.Windows.Forms.TreeNodeMouseClickEventArgs e)
