@@ -90,7 +90,7 @@ namespace MelteVia
         public static bool WillNodeChange;
 
         // Formular-Beschriftung
-        public static string form_capture = "BE © " + Assembly.GetExecutingAssembly().GetName().Version.ToString();
+        public static string form_caption = "BE © " + Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
         // Tatsächlich in geöffnetem Modus befindlicher Block
         public static AutoCAD.AcadBlockReference OpenBlock = null;
@@ -234,7 +234,7 @@ namespace MelteVia
                                 // starting key, in the per-user .dat file. Logging happens only
                                 // when the INI enables it and that file already exists. All errors
                                 // are ignored.
-                                clsINI.writeIniKey("BE-Starting", form_capture + " Starting " + strVal, dwg.FullName, path2dat);
+                                clsINI.writeIniKey("BE-Starting", form_caption + " Starting " + strVal, dwg.FullName, path2dat);
                             }
                         }
                     }
@@ -683,7 +683,7 @@ namespace MelteVia
                     MainForm.pnlProperties.Enabled = false;
                     MainForm.cmdExport.Enabled = true;
                     MainForm.cmdSelectSet.Enabled = false;
-                    MainForm.Text = form_capture; // Text zurücksetzen, ansonsten bleibt alter Blockname stehen
+                    MainForm.Text = form_caption; // Text zurücksetzen, ansonsten bleibt alter Blockname stehen
                     break;
 
                 case ApplicationInitModesEnum.is_open_mode:
@@ -754,7 +754,7 @@ namespace MelteVia
                 }
                 else
                 {
-                    MainForm.Text = form_capture + " -- I S O P E N --";
+                    MainForm.Text = form_caption + " -- I S O P E N --";
                     // Image index 22 marks the node as open. set_act_block reads this index to
                     // choose the is_open_mode button state.
                     CurrentTreeNode.SelectedImageIndex = CurrentTreeNode.ImageIndex = 22;
@@ -806,7 +806,6 @@ namespace MelteVia
             if (BlockDefinition == null || BlockRef == null) return;
 
             long i_total_actual;
-            AutoCAD.AcadEntity EntityTemp;
             var SelectionSetOpenBlockItems = new List<AutoCAD.AcadEntity>();
             i_total_actual = 0;
             // The scan goes from the newest model-space item down to the marker. The marker itself
@@ -833,21 +832,17 @@ namespace MelteVia
             }
             BE_Utility.SuppressEraseRule = false;
             // Elemente wieder in den Ursprung der Blockdefinition zurücktransformieren
-            Matrix3d inverseMatrix;
             if (i_total_actual > 0)
             {
                 for (int i = 0; i < i_total_actual; i++)
                 {
                     try
                     {
-                        EntityTemp = SelectionSetOpenBlockItems[i];
                         // The inverse of the compound world transform moves edited parts from
                         // world space back into the definition's own coordinate system. Example: a
                         // block inserted at (100,0) with scale 2 maps a world point (104,0) to
                         // (2,0).
-                        inverseMatrix = BlockRefTransform.Inverse();
-                        ApplyTransform(EntityTemp, inverseMatrix);
-                        SelectionSetOpenBlockItems[i] = EntityTemp;
+                        ApplyTransform(SelectionSetOpenBlockItems[i], BlockRefTransform.Inverse());
                     }
                     catch (Exception)
                     {
@@ -992,7 +987,7 @@ namespace MelteVia
                 if (block != null)
                 {
                     MainForm.ClearList();
-                    MainForm.Text = form_capture + " -- " + block.Name;
+                    MainForm.Text = form_caption + " -- " + block.Name;
                     // The mode is taken from the node image: 22 means open and 2 means locked, as
                     // set in search_blocks_sub and get_node_struct.
                     if (CurrentTreeNode.SelectedImageIndex == 22)
@@ -1018,24 +1013,22 @@ namespace MelteVia
                         ListViewItem l;
                         foreach (dynamic item in (dynamic)varAttributes)
                         {
-                            var _item = item;
-                            var row = new string[] { "", _item.TagString + " (std)", _item.TextString };
+                            var row = new string[] { "", item.TagString + " (std)", item.TextString };
                             l = new ListViewItem(row);
                             // To AttributePosition in Property of List Item
                             l.Tag = BlockRef.ObjectID;
-                            l.SubItems[2].Tag = _item.ObjectID;
+                            l.SubItems[2].Tag = item.ObjectID;
                             l.ImageIndex = 19;
                             MainForm.lvwSelection.Items.Add(l);
                         }
                         varAttributes = BlockRef.GetConstantAttributes();
                         foreach (dynamic item in (dynamic)varAttributes)
                         {
-                            var _item = item;
-                            var row = new string[] { "", _item.TagString + " (const)", _item.TextString };
+                            var row = new string[] { "", item.TagString + " (const)", item.TextString };
                             l = new ListViewItem(row);
                             // To AttributePosition in Property of List Item
                             l.Tag = BlockRef.ObjectID;
-                            l.SubItems[2].Tag = _item.ObjectID;
+                            l.SubItems[2].Tag = item.ObjectID;
                             l.ImageIndex = 19;
                             MainForm.lvwSelection.Items.Add(l);
                         }
@@ -1146,10 +1139,9 @@ namespace MelteVia
             var _list = new List<AutoCAD.AcadEntity>();
             if (HighlightBlockref != null)
             {
-                foreach (var item_1 in HighlightBlockref.Explode())
+                foreach (var part in HighlightBlockref.Explode())
                 {
-                    var nestedItem = item_1;
-                    _list.Add(nestedItem as AutoCAD.AcadEntity);
+                    _list.Add(part as AutoCAD.AcadEntity);
                 }
                 // The exploded highlight copy is the current content of the block in world
                 // position. Add and remove work on this set.
@@ -1216,13 +1208,13 @@ namespace MelteVia
                 }
                 else
                 {
-                    foreach (var item_1 in _items)
+                    foreach (var selected in _items)
                     {
                         try
                         {
                             // Items are removed one by one. Entities not in the set throw, and
                             // those errors are ignored so the rest are still removed.
-                            SelectionSet.RemoveItems(new AutoCAD.AcadEntity[] { item_1 });
+                            SelectionSet.RemoveItems(new AutoCAD.AcadEntity[] { selected });
                         }
                         catch
                         {
@@ -1250,8 +1242,7 @@ namespace MelteVia
                         BE_Utility.SuppressEraseRule = true;
                         foreach (var _item in BlockDefinition)
                         {
-                            dynamic _dynamic = _item;
-                            (_dynamic as AutoCAD.AcadEntity).Delete();
+                            (_item as AutoCAD.AcadEntity).Delete();
                         }
                         BE_Utility.SuppressEraseRule = false;
                     }
@@ -1330,8 +1321,7 @@ namespace MelteVia
         {
             AutoCAD.AcadAcCmColor color;
             double[] _ep_point = new double[] { xyz[0], xyz[1], xyz[2] };
-            dynamic dyn_size = dwg.GetVariable("VIEWSIZE");
-            double viewsize = dyn_size / 100;
+            double viewsize = dwg.GetVariable("VIEWSIZE") / 100;
             if (viewsize < 1) viewsize = 1;
 
             if (Ep_Point != null)
@@ -1482,8 +1472,8 @@ namespace MelteVia
                 yscale = Math.Round(yscale, 4);
                 zscale = Math.Round(zscale, 4);
 
-                var postion = transform.CoordinateSystem3d.Origin.ToArray();
-                newBlockRef = dwg.ModelSpace.InsertBlock(postion, blockname, xscale, yscale, zscale, rotation);
+                var position = transform.CoordinateSystem3d.Origin.ToArray();
+                newBlockRef = dwg.ModelSpace.InsertBlock(position, blockname, xscale, yscale, zscale, rotation);
                 dwg.ActiveLayer = activeLayer;
                 newBlockRef.Update();
                 return newBlockRef;
@@ -1538,10 +1528,8 @@ namespace MelteVia
         {
             AutoCAD.AcadBlockReference _ret;
             AutoCAD.AcadLayer hostLayer, activeLayer;
-            double[] _BlockPoint = new double[3];
             activeLayer = dwg.ActiveLayer;
 
-            _BlockPoint = translation;
             BE_Utility.SuppressEraseRule = true;
             if (block2delete != null)
             {
@@ -1551,7 +1539,7 @@ namespace MelteVia
 
             hostLayer = dwg.Layers.Item(blocklayer);
             dwg.ActiveLayer = hostLayer;
-            _ret = dwg.ModelSpace.InsertBlock(_BlockPoint, blockname, xscale, yscale, zscale, rotation);
+            _ret = dwg.ModelSpace.InsertBlock(translation, blockname, xscale, yscale, zscale, rotation);
             dwg.ActiveLayer = activeLayer;
             _ret.Update();
 
@@ -1743,7 +1731,7 @@ namespace MelteVia
             else
             {
                 dwg.ActiveUCS = originalUCS;
-                dwg.Utility.Prompt(("" + System.Environment.NewLine).ToString());
+                dwg.Utility.Prompt(Environment.NewLine);
             }
         }
 
@@ -1999,21 +1987,21 @@ namespace MelteVia
         /// <summary>
         /// create_new
         /// </summary>
-        /// <param name="flag">
-        /// The flag.
+        /// <param name="blockExists">
+        /// Whether a block of that name exists already; its content is then replaced.
         /// </param>
         /// <param name="NewString">
         /// The new string.
         /// </param>
-        public static void CREATE_NEW(bool flag, string NewString)
+        public static void CREATE_NEW(bool blockExists, string NewString)
         {
-            var list_of_entitys = new List<AutoCAD.AcadEntity>();
+            var list_of_entities = new List<AutoCAD.AcadEntity>();
             double[] _Point;
             SelectionSet.Clear();
             _Point = dwg.Utility.GetPoint(Type.Missing, "Block-Basispunkt bitte Wählen:");
             SelectionSet.SelectOnScreen();
-            list_of_entitys.AddRange(SelectionSet.OfType<AutoCAD.AcadEntity>().Where(item => (item.ObjectName != "AcDbViewport")));
-            if (flag)
+            list_of_entities.AddRange(SelectionSet.OfType<AutoCAD.AcadEntity>().Where(item => (item.ObjectName != "AcDbViewport")));
+            if (blockExists)
             {
                 BE_Utility.SuppressEraseRule = true;
                 foreach (AutoCAD.AcadEntity element in dwg.Blocks.Item(NewString))
@@ -2022,21 +2010,21 @@ namespace MelteVia
                 }
                 BE_Utility.SuppressEraseRule = false;
             }
-            // Add returns the existing definition when the name is already taken, so with flag
-            // true the new content replaces the old.
+            // Add returns the existing definition when the name is already taken, so with
+            // blockExists true the new content replaces the old.
             tempBlockDefinition = dwg.Blocks.Add(origin, NewString);
-            if (list_of_entitys != null && list_of_entitys.Count > 0)
+            if (list_of_entities != null && list_of_entities.Count > 0)
             {
-                var vt = (object[])dwg.CopyObjects(list_of_entitys.ToArray(), tempBlockDefinition);
+                var copies = (object[])dwg.CopyObjects(list_of_entities.ToArray(), tempBlockDefinition);
                 BE_Utility.SuppressEraseRule = true;
-                for (var i = 0; i < list_of_entitys.Count; i++)
+                for (var i = 0; i < list_of_entities.Count; i++)
                 {
-                    list_of_entitys[i].Delete();
+                    list_of_entities[i].Delete();
                 }
                 BE_Utility.SuppressEraseRule = false;
-                foreach (var vt2 in vt)
+                foreach (var copy in copies)
                 {
-                    var ent = vt2 as AutoCAD.AcadEntity;
+                    var ent = copy as AutoCAD.AcadEntity;
                     // Moving from the base point to origin places the picked point at the block
                     // origin, so the insert at _Point puts the content back where it was.
                     ent.Move(_Point, origin);
@@ -2061,7 +2049,7 @@ namespace MelteVia
         /// </param>
         public static void autocad_prompt(string msg, bool cr)
         {
-            dwg.Utility.Prompt((cr ? msg + Environment.NewLine : msg).ToString());
+            dwg.Utility.Prompt(cr ? msg + Environment.NewLine : msg);
         }
 
         /// <summary>
@@ -2291,17 +2279,17 @@ namespace MelteVia
             var db = dwg_net.Database;
 
             // Get the block in the database
-            using (var myTransation = db.TransactionManager.StartTransaction())
+            using (var transaction = db.TransactionManager.StartTransaction())
             {
                 // Opened ForRead with openErased true so an erased reference gives no exception.
                 // The IsErased check below then keeps the default matrix for it.
-                var oBlockRef = myTransation.GetObject(objectID_net, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead, true) as Autodesk.AutoCAD.DatabaseServices.BlockReference;
+                var oBlockRef = transaction.GetObject(objectID_net, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead, true) as Autodesk.AutoCAD.DatabaseServices.BlockReference;
                 if (oBlockRef != null && !oBlockRef.IsErased)
                 {
                     transform = oBlockRef.BlockTransform;
                 }
                 // Committing a read-only transaction ends it cheaply. Nothing was modified.
-                myTransation.Commit();
+                transaction.Commit();
             }
             return transform;
         }
@@ -2330,14 +2318,14 @@ namespace MelteVia
             Autodesk.AutoCAD.DatabaseServices.Database db = dwg_net.Database;
 
             // Get the entity in the database
-            using (var myTransation = db.TransactionManager.StartTransaction())
+            using (var transaction = db.TransactionManager.StartTransaction())
             {
-                var Entity = myTransation.GetObject(objectID_net, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite, true) as Autodesk.AutoCAD.DatabaseServices.Entity;
+                var Entity = transaction.GetObject(objectID_net, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite, true) as Autodesk.AutoCAD.DatabaseServices.Entity;
                 if (Entity != null && !Entity.IsErased)
                 {
                     Entity.TransformBy(transform_net);
                 }
-                myTransation.Commit();
+                transaction.Commit();
             }
             // Update runs even when the entity was null or erased and no transform was applied.
             Entity_com.Update();
@@ -2469,9 +2457,7 @@ namespace MelteVia
                 MessageBox.Show(Ex.ToString());
                 // On error it returns the all-zero matrix. open_block then fails IsUniscaledOrtho
                 // on it and refuses to open.
-                Matrix3d error;
-                error = default;
-                return error;
+                return default;
             }
         }
         #endregion Technic
@@ -2617,44 +2603,44 @@ namespace MelteVia
             Autodesk.AutoCAD.DatabaseServices.Database db = dwg_net.Database;
 
             // Get the block in the database
-            var myTransation = db.TransactionManager.StartTransaction();
+            var transaction = db.TransactionManager.StartTransaction();
             try
             {
-                if (myTransation.GetObject(objectID_net, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite, true) is Autodesk.AutoCAD.DatabaseServices.BlockReference oBlockRef && !oBlockRef.IsErased)
+                if (transaction.GetObject(objectID_net, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite, true) is Autodesk.AutoCAD.DatabaseServices.BlockReference oBlockRef && !oBlockRef.IsErased)
                 {
                     var myTableId = oBlockRef.BlockTableRecord;
-                    var oBtr = (Autodesk.AutoCAD.DatabaseServices.BlockTableRecord)myTransation.GetObject(myTableId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead, true);
-                    var BlockTable1 = (Autodesk.AutoCAD.DatabaseServices.BlockTable)myTransation.GetObject(db.BlockTableId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite, true);
-                    var NewBlckTableRec = new Autodesk.AutoCAD.DatabaseServices.BlockTableRecord();
-                    NewBlckTableRec.Name = newName;
-                    var NewBlckTableRecId = BlockTable1.Add(NewBlckTableRec);
-                    myTransation.AddNewlyCreatedDBObject(NewBlckTableRec, true);
-                    var ent = new Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection();
+                    var oBtr = (Autodesk.AutoCAD.DatabaseServices.BlockTableRecord)transaction.GetObject(myTableId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead, true);
+                    var blockTable = (Autodesk.AutoCAD.DatabaseServices.BlockTable)transaction.GetObject(db.BlockTableId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite, true);
+                    var newBlockTableRecord = new Autodesk.AutoCAD.DatabaseServices.BlockTableRecord();
+                    newBlockTableRecord.Name = newName;
+                    var newBlockTableRecordId = blockTable.Add(newBlockTableRecord);
+                    transaction.AddNewlyCreatedDBObject(newBlockTableRecord, true);
+                    var entityIds = new Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection();
                     foreach (var obj in oBtr)
                     {
-                        ent.Add(obj);
+                        entityIds.Add(obj);
                     }
                     var map = new Autodesk.AutoCAD.DatabaseServices.IdMapping();
                     // DeepCloneObjects copies the entity list into the new record. The IdMapping
                     // is not read afterwards.
-                    db.DeepCloneObjects(ent, NewBlckTableRecId, map, true);
-                    oBlockRef.BlockTableRecord = NewBlckTableRec.Id;
-                    myTransation.Commit();
+                    db.DeepCloneObjects(entityIds, newBlockTableRecordId, map, true);
+                    oBlockRef.BlockTableRecord = newBlockTableRecord.Id;
+                    transaction.Commit();
                 }
                 else
                 {
-                    myTransation.Abort();
+                    transaction.Abort();
                 }
             }
             catch
             {
-                myTransation.Abort();
+                transaction.Abort();
             }
             finally
             {
                 // The transaction is disposed in finally because it is not in a using block.
                 // Dispose after Commit or Abort only releases it.
-                myTransation?.Dispose();
+                transaction?.Dispose();
             }
         }
 

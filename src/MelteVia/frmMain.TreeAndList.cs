@@ -11,7 +11,7 @@ namespace MelteVia
             BEMain.form_values.top = this.Top;
             BEMain.form_values.left = this.Left;
 
-            this.Text = BEMain.form_capture + " -- I S O P E N --";
+            this.Text = BEMain.form_caption + " -- I S O P E N --";
             BEMain.init_form();
 
             UpdateTreeView();

@@ -165,7 +165,7 @@ namespace MelteVia.Tests
                 {
                     var lines = File.ReadAllLines(dat);
                     Assert.Equal("[BE-Starting]", lines[0]);
-                    Assert.StartsWith(BEMain.form_capture + " Starting ", lines[1]);
+                    Assert.StartsWith(BEMain.form_caption + " Starting ", lines[1]);
                     Assert.EndsWith("=" + editor.Document.FullName, lines[1]);
                 }
 

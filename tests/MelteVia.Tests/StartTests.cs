@@ -85,7 +85,7 @@ namespace MelteVia.Tests
                     var acad = WaitForWindow(process, "^AutoCAD stand-in$");
                     Run("xdotool", $"windowfocus --sync {acad} type --window {acad} BE_GO");
                     Run("xdotool", $"key --window {acad} Return");
-                    // form_capture, with its non-ASCII sign left to the pattern
+                    // form_caption, with its non-ASCII sign left to the pattern
                     Assert.NotEqual("", WaitForWindow(process, "^BE .+ " + typeof(BEMain).Assembly.GetName().Version.ToString().Replace(".", "\\.") + "$"));
                 }
                 finally
