@@ -260,7 +260,7 @@ namespace MelteVia {
       try {
         // An empty registry value skips the link. A failed start of the link is swallowed so the
         // local files are still tried.
-        if ((manual_link != "")) {
+        if (manual_link != "") {
           try {
             System.Diagnostics.Process.Start(manual_link);
             return;
@@ -311,14 +311,13 @@ namespace MelteVia {
       System.Windows.Forms.FontDialog myFontDialog = new System.Windows.Forms.FontDialog();
       // The size setting is text, so it is parsed with the current culture. A value that cannot be
       // parsed throws here, before the dialog opens.
-      System.Drawing.Font myFont = new System.Drawing.Font(BEMain.form_values.Tree2_Font, (float)(System.Convert.ToDouble(BEMain.form_values.Tree2_FontSize)));
-      myFontDialog.Font = myFont;
-      if ((myFontDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)) {
+      myFontDialog.Font = new System.Drawing.Font(BEMain.form_values.Tree2_Font, (float)System.Convert.ToDouble(BEMain.form_values.Tree2_FontSize));
+      if (myFontDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
         BEMain.form_values.Tree2_Font = myFontDialog.Font.FontFamily.Name;
         // The size is written with the current culture's formatting, matching the parse above.
         BEMain.form_values.Tree2_FontSize = myFontDialog.Font.Size.ToString();
         BEMain.MainForm.lvwSelection.Font = myFontDialog.Font;
-        this.lblListViewFont.Text = BEMain.form_values.Tree2_Font + " - " + BEMain.form_values.Tree2_FontSize.ToString();
+        this.lblListViewFont.Text = BEMain.form_values.Tree2_Font + " - " + BEMain.form_values.Tree2_FontSize;
       }
     }
 
@@ -329,13 +328,12 @@ namespace MelteVia {
     private void cmdTreeFont1_Click(object sender, System.EventArgs e) {
       System.Windows.Forms.FontDialog myFontDialog = new System.Windows.Forms.FontDialog();
       // Throws before the dialog opens if the stored size is not a number in the current culture.
-      System.Drawing.Font myFont = new System.Drawing.Font(BEMain.form_values.Tree_Font, (float)(System.Convert.ToDouble(BEMain.form_values.Tree_FontSize)));
-      myFontDialog.Font = myFont;
-      if ((myFontDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)) {
+      myFontDialog.Font = new System.Drawing.Font(BEMain.form_values.Tree_Font, (float)System.Convert.ToDouble(BEMain.form_values.Tree_FontSize));
+      if (myFontDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
         BEMain.form_values.Tree_Font = myFontDialog.Font.FontFamily.Name;
         BEMain.form_values.Tree_FontSize = myFontDialog.Font.Size.ToString();
         BEMain.MainForm.trvBlocksTree.Font = myFontDialog.Font;
-        this.lblTreeViewFont.Text = BEMain.form_values.Tree_Font + " - " + BEMain.form_values.Tree_FontSize.ToString();
+        this.lblTreeViewFont.Text = BEMain.form_values.Tree_Font + " - " + BEMain.form_values.Tree_FontSize;
       }
     }
 
@@ -382,13 +380,13 @@ namespace MelteVia {
     /// the form open; No closes without saving; Yes saves.
     /// </summary>
     private void frmSetupInfoForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e) {
-      if ((this.DialogResult == System.Windows.Forms.DialogResult.None)) {
+      if (this.DialogResult == System.Windows.Forms.DialogResult.None) {
         System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show("Settings speichern?", "Block Editor", System.Windows.Forms.MessageBoxButtons.YesNoCancel, System.Windows.Forms.MessageBoxIcon.Question);
-        if ((result == System.Windows.Forms.DialogResult.Cancel)) {
+        if (result == System.Windows.Forms.DialogResult.Cancel) {
           e.Cancel = true;
           return;
         }
-        else if ((result == System.Windows.Forms.DialogResult.No)) {
+        else if (result == System.Windows.Forms.DialogResult.No) {
           this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         }
         else {
@@ -397,7 +395,7 @@ namespace MelteVia {
       }
       // Settings are written only here, after the result is settled. Removing this check would
       // save on Cancel as well.
-      if ((this.DialogResult == System.Windows.Forms.DialogResult.OK)) {
+      if (this.DialogResult == System.Windows.Forms.DialogResult.OK) {
         this.SaveSettings();
       }
     }
@@ -409,14 +407,11 @@ namespace MelteVia {
     /// their settings straight away.
     /// </summary>
     private void SaveSettings() {
-      System.Windows.Forms.HScrollBar scrollBar = BEMain.MainForm.ctlZoomScrollbar;
-      bool ZoomIsChecked;
-      BEMain.form_values.zoom2bloc = ZoomIsChecked = chkZoom2Block.Checked;
-      scrollBar.Visible = ZoomIsChecked;
+      BEMain.form_values.zoom2bloc = chkZoom2Block.Checked;
+      BEMain.MainForm.ctlZoomScrollbar.Visible = BEMain.form_values.zoom2bloc;
       BEMain.form_values.all_struct_click = chkAllStructClick.Checked;
-      System.Windows.Forms.TreeView selectedTreeView = BEMain.MainForm.trvBlocksTree;
-      BEMain.form_values.listsort = ZoomIsChecked = chkListSort.Checked;
-      selectedTreeView.Sorted = ZoomIsChecked;
+      BEMain.form_values.listsort = chkListSort.Checked;
+      BEMain.MainForm.trvBlocksTree.Sorted = BEMain.form_values.listsort;
       BEMain.form_values.show_elements = chkShowElements.Checked;
       BEMain.form_values.close_after_close = chkCloseAfterClose.Checked;
       BEMain.form_values.small_after_open = chkSmallAfterOpen.Checked;
