@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MelteVia.Tests
 {
-    /// <summary>The WBLOCK and EXPORT split buttons and their items (jobs 10 and 11).</summary>
+    /// <summary>The WBLOCK and EXPORT split buttons and their items.</summary>
     public class BlockMenuTests
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MelteVia.Tests
 {
-    /// <summary>Opening, closing and resetting a block, and changing its elements (jobs 7 and 8).</summary>
+    /// <summary>Opening, closing and resetting a block, and changing its elements.</summary>
     public class OpenCloseTests
     {
         private static double[] Round(Point3d p) => p.ToArray().Select(v => System.Math.Round(v, 6) + 0.0).ToArray();

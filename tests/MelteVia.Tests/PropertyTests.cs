@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MelteVia.Tests
 {
-    /// <summary>Editing a reference's properties, insertion and base point, and the element list (jobs 5, 6 and 13).</summary>
+    /// <summary>Editing a reference's properties, insertion and base point, and the element list.</summary>
     public class PropertyTests
     {
         private static BlockReference Selected => (BlockReference)(object)BEMain.BlockRef;

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace MelteVia.Tests
 {
-    /// <summary>The RENAME split button and its items (job 9).</summary>
+    /// <summary>The RENAME split button and its items.</summary>
     public class RenameTests
     {
         private static bool IsGenerated(string name) => name.Length >= 19 && name.All(char.IsDigit);

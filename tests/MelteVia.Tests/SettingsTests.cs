@@ -9,7 +9,7 @@ using Xunit;
 
 namespace MelteVia.Tests
 {
-    /// <summary>The settings dialog, settings across starts and the start log (jobs 12, 14 and 1).</summary>
+    /// <summary>The settings dialog, settings across starts and the start log.</summary>
     public class SettingsTests
     {
         private static T Field<T>(object form, string name) =>

@@ -11,7 +11,7 @@ using DocumentManager = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
 namespace MelteVia.Tests
 {
-    /// <summary>Starting the editor as the add-in command and as its own program (job 1).</summary>
+    /// <summary>Starting the editor as the add-in command and as its own program.</summary>
     public class StartTests
     {
         private static readonly string[] TopLevel = { "Frame", "Plate", "Tag", "Bolt", "Rack" };

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MelteVia.Tests
 {
-    /// <summary>Selecting, searching and listing in the tree (jobs 2, 3 and 4).</summary>
+    /// <summary>Selecting, searching and listing in the tree.</summary>
     public class TreeTests
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MelteVia.Tests
 {
-    /// <summary>Erase protection, window handling and zoom (jobs 15, 16 and 17).</summary>
+    /// <summary>Erase protection, window handling and zoom.</summary>
     public class WindowTests
     {
         [Fact]
