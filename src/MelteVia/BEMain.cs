@@ -2203,7 +2203,7 @@ namespace MelteVia
             }
         }
 
-        #region Private Enums
+        #region Public Enums
 
         public enum ApplicationInitModesEnum
         {
@@ -2253,7 +2253,7 @@ namespace MelteVia
             Ask = 2
         }
 
-        #endregion Private Enums
+        #endregion Public Enums
 
         #region Technic from AutoCAD .net to AutoCAD COM
 
