@@ -23,7 +23,7 @@ namespace MelteVia
             string active_block_layer;
             double[] points1;
             double[] newblockinsertpt;
-            string active_label_text = (e.Label != null) ? e.Label.Trim() : e.Node.Text;
+            string active_label_text = e.Label.Trim();
             bool block_exist = false;
 
 
